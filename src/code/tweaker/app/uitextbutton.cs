@@ -1,0 +1,7 @@
+using Sce.PlayStation.Core;
+using Sce.PlayStation.Core.Graphics;
+
+namespace sb
+{
+    public delegate void uiTextButtonAction();
+}
