@@ -113,7 +113,7 @@ public class CLfontManager
 				if (useBigPlusFonts)
 					efigs_small.load(efigs036data.efigs036def, true);
 				else
-					efigs_small.load(efigs018data.efigs018def, true);
+					efigs_small.load(efigs036data.efigs036def, true);
 			}
 			if (efigs_large==null)
 			{
@@ -131,7 +131,7 @@ public class CLfontManager
 				if (useBigPlusFonts)
 					chinese_small.load(chinese036data.chinese036def, true);
 				else
-					chinese_small.load(chinese018data.chinese018def, true);
+					chinese_small.load(chinese036data.chinese036def, true);
 			}
 			if (chinese_large==null)
 			{
@@ -149,7 +149,7 @@ public class CLfontManager
 				if (useBigPlusFonts)
 					japanese_small.load(japanese036data.japanese036def, true);
 				else
-					japanese_small.load(japanese018data.japanese018def, true);
+					japanese_small.load(japanese036data.japanese036def, true);
 			}
 			if (japanese_large==null)
 			{

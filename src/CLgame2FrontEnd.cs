@@ -263,7 +263,7 @@ public partial class CLgame2FrontEnd
         }
         else
         {
-            this.achievementsTitleLabel.setText(CLfontManager.getFont1(this.getPageTitleFontSize()), CLgame2strings.getString(e_stringNum.STRING_FE_ACHIEVEMENTS), this.getPageTitleFontColour(), this.getPageTitleFontSize());
+            this.achievementsTitleLabel.setText(CLfontManager.getFont1(getPageTitleFontSize()), CLgame2strings.getString(e_stringNum.STRING_FE_ACHIEVEMENTS), getPageTitleFontColour(), getPageTitleFontSize());
             this.achievementsTitleLabel.getFancyTextInstance().startMovement(e_movementType.MOVEMENTTYPE_NONE, 0f, e_movementType.MOVEMENTTYPE_NONE);
         }
         CLuiManager.addElement(this.achievementsTitleLabel);

@@ -5,6 +5,8 @@ using Sce.PlayStation.Core;
 
 public class CLgame2item : CLIfreeable, CLIhasID
 {
+	public const int numKeyColors = 4; // red, yellow, green, blue keys and locks
+
 	private int id;
 	
 	private CLgame2itemDef itemDef;

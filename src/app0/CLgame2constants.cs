@@ -6,6 +6,12 @@ public class CLloadFlags
 	public const int LOADFLAG_TEST = (1 << 3);
 }
 
+public class CLconstants
+{
+	public const float HALFPI = Sce.PlayStation.Core.FMath.PI_OVER_2;
+	public const float TWOPI = Sce.PlayStation.Core.FMath.TWO_PI;
+}
+
 public class CLtextureCoords
 {
 	public float s1;
@@ -122,6 +128,7 @@ public class CLgame2constants
         FILECHUNKTYPE_GAME2_DEPRECATED_643 = 646,
 
 		// Game2 save files
+		FILECHUNKTYPE_GAME2_SAVE_DATA_V5 = 626, // an older save chunk: its rating date is a float8, from V17 on 32 bits
 		FILECHUNKTYPE_GAME2_SAVE_DATA_V17 = 647,  
         FILECHUNKTYPE_GAME2_MAP_HEADER_V5 = 648,
 

@@ -11,6 +11,14 @@ public class CLshaderManager
 		SHADERNUM_MAX,
 	};
 
+	// The vertex streams bound to inPosition, inTexcoord and inColor in loadShader
+	public static class VertexAttribute
+	{
+		public const int Position = 0;
+		public const int Attribute1 = 1;
+		public const int Attribute2 = 2;
+	}
+
 	private static Shader[] shaderDefs = new Shader[]
 	{
 		// SHADERNUM_UNTEXTURED_VTXCOLORED

@@ -66,11 +66,11 @@ public class CLgame2map
 
 		// only do this if it's not been done already by a save operation
 		if (backgroundTexID == 0)
-			backgroundTexID = CLtextureManager.loadAndRetainTexture(backgroundTextureFileName, backgroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_JPG : CLfileManager.e_fileType.FILETYPE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
+			backgroundTexID = CLtextureManager.loadAndRetainTexture(backgroundTextureFileName, backgroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_TEXTURE_JPG : CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
 
 		// only do this if it's not been done already by a save operation
 		if (foregroundTexID == 0)
-			foregroundTexID = CLtextureManager.loadAndRetainTexture(foregroundTextureFileName, foregroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_JPG : CLfileManager.e_fileType.FILETYPE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
+			foregroundTexID = CLtextureManager.loadAndRetainTexture(foregroundTextureFileName, foregroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_TEXTURE_JPG : CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
 	}
 
 	public void reinitialise(string newFileName, bool useBuiltInFile)
@@ -186,7 +186,7 @@ public class CLgame2map
 		backgroundTextureFileName = fileName;
 		backgroundTextureIsJPG = isJPG;
 
-		backgroundTexID = CLtextureManager.loadAndRetainTexture(backgroundTextureFileName, backgroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_JPG : CLfileManager.e_fileType.FILETYPE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
+		backgroundTexID = CLtextureManager.loadAndRetainTexture(backgroundTextureFileName, backgroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_TEXTURE_JPG : CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
 	}
 
 	public void setForegroundTextureFileName(string fileName, bool isJPG)
@@ -200,7 +200,7 @@ public class CLgame2map
 		foregroundTextureFileName = fileName;
 		foregroundTextureIsJPG = isJPG;
 
-		foregroundTexID = CLtextureManager.loadAndRetainTexture(foregroundTextureFileName, foregroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_JPG : CLfileManager.e_fileType.FILETYPE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
+		foregroundTexID = CLtextureManager.loadAndRetainTexture(foregroundTextureFileName, foregroundTextureIsJPG ? CLfileManager.e_fileType.FILETYPE_TEXTURE_JPG : CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_SOLID, false, false);
 	}
 
 	public void setRegularTargetTimeSeconds(float s)

@@ -117,79 +117,33 @@ public partial class CLgame2FrontEnd
 
     static e_stringNum[] profileStatLabels =
     {
-        e_stringNum.PROFILESTATSNUMLEVELS,
-        e_stringNum.PROFILESTATSNUMUNLOCKED,
-        e_stringNum.PROFILESTATSSTARS,
-        e_stringNum.PROFILESTATSSTARSOUTOF,
-        e_stringNum.PROFILESTATSPLATINUMSTARS,
-        e_stringNum.PROFILESTATSPRATINUMSTARSOUTOF,
-        e_stringNum.PROFILESTATSTOTALTIME,
-        e_stringNum.PROFILESTATSTIMEOUTOF,
-        e_stringNum.PROFILESTATSNONE,
-        e_stringNum.PROFILESTATSNUMLEVELS,
-        e_stringNum.PROFILESTATSLEVEL,
-        e_stringNum.PROFILESTATSBESTTIME,
-        e_stringNum.PROFILESTATSDASH,
-        e_stringNum.PROFILESTATSPARTIME,
-        e_stringNum.PROFILESTATSNUMOFSTARS,
-        e_stringNum.PROFILEDETAILSTOTALTIME,
-        e_stringNum.PROFILEDETAILSPAR,
-        e_stringNum.PROFILEDETAILSMEDALS,
-        e_stringNum.PROFILEDETAILSBEST,
-        e_stringNum.PROFILEDETAILSNONE,
-        e_stringNum.PROFILEDETAILSNOTYET,
-        e_stringNum.PROFILESTATSLEVELUNLOCKED,
-        e_stringNum.PROFILESTATSPERCENTCOMPLETE,
-        e_stringNum.PROFILESTATSSTARS
+        e_stringNum.STRING_PROFILE_TOTAL_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_LEVELS_COMPLETED_LABEL,
+        e_stringNum.STRING_PROFILE_STARS_COLLECTED_LABEL,
+        e_stringNum.STRING_PROFILE_PLATINUMS_LABEL,
+        e_stringNum.STRING_PROFILE_RESTARTS_LABEL,
+        e_stringNum.STRING_PROFILE_FAILURES_LABEL,
+        e_stringNum.STRING_PROFILE_RINGS_LIFETIME_LABEL,
+        e_stringNum.STRING_PROFILE_DISTANCE_LABEL,
+        e_stringNum.STRING_PROFILE_ROTATIONS_LABEL,
+        e_stringNum.STRING_PROFILE_COLLISIONS_LABEL,
+        e_stringNum.STRING_PROFILE_GROW_USES_LABEL,
+        e_stringNum.STRING_PROFILE_GROW_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_SHRINK_USES_LABEL,
+        e_stringNum.STRING_PROFILE_SHRINK_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_SLOW_USES_LABEL,
+        e_stringNum.STRING_PROFILE_SLOW_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_FAST_USES_LABEL,
+        e_stringNum.STRING_PROFILE_FAST_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_FREEZE_USES_LABEL,
+        e_stringNum.STRING_PROFILE_FREEZE_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_REVERSE_USES_LABEL,
+        e_stringNum.STRING_PROFILE_REVERSE_TIME_LABEL,
+        e_stringNum.STRING_PROFILE_RING_MAGNET_USES_LABEL,
+        e_stringNum.STRING_PROFILE_RING_MAGNET_TIME_LABEL
     }; // profileStatLabels
 
-    creditsLine[] creditsLines =
-    {
-        new creditsLine(e_stringNum.CREDITSCREATEDBY, 1),
-        new creditsLine(e_stringNum.CREDITSNAME0 , 0),
-        new creditsLine(e_stringNum.CREDITSNAME1 , 0),
-        new creditsLine(e_stringNum.CREDITSNAME2 , 0),
-        new creditsLine(e_stringNum.CREDITSNAME3 , 0),
-        new creditsLine(e_stringNum.CREDITSNAME4 , 0),
-        new creditsLine(e_stringNum.CREDITSNAME5 , 0),
-        new creditsLine(e_stringNum.CREDITSNAME6 , 0),
-
-        new creditsLine(e_stringNum.CREDITSMUSICBY, 1),
-        new creditsLine(e_stringNum.CREDITSMUSIC0, 0),
-        new creditsLine(e_stringNum.CREDITSMUSIC1, 0),
-        new creditsLine(e_stringNum.CREDITSMUSIC2, 0),
-        new creditsLine(e_stringNum.CREDITSMUSIC3, 0),
-        new creditsLine(e_stringNum.CREDITSMUSIC4, 0),
-
-        new creditsLine(e_stringNum.CREDITSSIGNSBY, 1),
-        new creditsLine(e_stringNum.CREDITSSIGNS0, 0),
-        new creditsLine(e_stringNum.CREDITSSIGNS1, 0),
-        new creditsLine(e_stringNum.CREDITSSIGNS2, 0),
-
-        new creditsLine(e_stringNum.CREDITSSPECIALTHANKS, 1),
-        new creditsLine(e_stringNum.CREDITSTHANKS0, 0),
-        new creditsLine(e_stringNum.CREDITSTHANKS1, 0),
-        new creditsLine(e_stringNum.CREDITSTHANKS2, 0),
-        new creditsLine(e_stringNum.CREDITSTHANKS3, 0),
-        new creditsLine(e_stringNum.CREDITSTHANKS4, 0),
-        new creditsLine(e_stringNum.CREDITSTHANKS5, 0),
-
-        new creditsLine(e_stringNum.CREDITSFONTBY, 1),
-        new creditsLine(e_stringNum.CREDITSFONT0, 0),
-        new creditsLine(e_stringNum.CREDITSFONT1, 0),
-
-        new creditsLine(e_stringNum.CREDITSFONTBY, 1),
-        new creditsLine(e_stringNum.CREDITSFONT0, 0),
-        new creditsLine(e_stringNum.CREDITSFONT1, 0),
-
-        new creditsLine(e_stringNum.CREDITSSPECIALTHANKS, 1),
-        new creditsLine(e_stringNum.CREDITSTHANKS7, 0),
-        new creditsLine(e_stringNum.CREDITSTHANKS8, 0),
-
-        new creditsLine(e_stringNum.CREDITSFONTBY, 1),
-        new creditsLine(e_stringNum.CREDITSFONT2, 0),
-        new creditsLine(e_stringNum.CREDITSFONT3, 0)
-    }; // creditsLines
+    creditsLine[] creditsLines; // built by the constructor
 
     CLuiButton creditsBackButton;
     CLfont creditsFont;
@@ -229,30 +183,34 @@ public partial class CLgame2FrontEnd
 
     static bool playedOnce = false;
 
-    struct achievementDef
-    {
-        public e_stringNum title;  // name of achievement
-        public e_stringNum desc;   // achievement description
-        public KanjiPackAchieve achieveID;
-        public int sortOrder;       // sort order of display
-    }
-
+    // Twist Pilot's achievements: icons as CLgame2's achievement dialogs draw them
     static achievementDef[] achievementDefs =
     {
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_JAPAN, desc=e_stringNum.ACHIEVEMENTDESC_JAPAN, achieveID=KanjiPackAchieve.ACHIEVE_ID_ENTER_AREA_86, sortOrder=0},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_FACES, desc=e_stringNum.ACHIEVEMENTDESC_FACES, achieveID=KanjiPackAchieve.ACHIEVE_ID_ENTER_AREA_89, sortOrder=1},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_BUZZSKYLINE, desc=e_stringNum.ACHIEVEMENTDESC_BUZZSKYLINE, achieveID=KanjiPackAchieve.ACHIEVE_ID_FIND_AREA86_SECRET_SIGN_BUZZ_SKYLINE, sortOrder=2},
-
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_EXPO, desc=e_stringNum.ACHIEVEMENTDESC_EXPO, achieveID=KanjiPackAchieve.ACHIEVE_ID_ENTER_AREA_172, sortOrder=3},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_ISLAND, desc=e_stringNum.ACHIEVEMENTDESC_ISLAND, achieveID=KanjiPackAchieve.ACHIEVE_ID_ENTER_AREA_211, sortOrder=4},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_ANYLOCAL, desc=e_stringNum.ACHIEVEMENTDESC_ANYLOCAL, achieveID=KanjiPackAchieve.ACHIEVE_ID_FIND_SECRET_SIGN_PURPLE_ANY_AREA, sortOrder=5},
-
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_LOCAL, desc=e_stringNum.ACHIEVEMENTDESC_LOCAL, achieveID=KanjiPackAchieve.ACHIEVE_ID_FIND_AREA86_SECRET_SIGN_HIGH_WAY, sortOrder=6},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_DYE, desc=e_stringNum.ACHIEVEMENTDESC_DYE, achieveID=KanjiPackAchieve.ACHIEVE_ID_FIND_AREA89_SECRET_SIGN_DYE, sortOrder=7},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_MR_TWIST, desc=e_stringNum.ACHIEVEMENTDESC_MR_TWIST, achieveID=KanjiPackAchieve.ACHIEVE_ID_FIND_AREA172_SECRET_SIGN_MR__TWIST, sortOrder=8},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_CRASH_TEST, desc=e_stringNum.ACHIEVEMENTDESC_CRASH_TEST, achieveID=KanjiPackAchieve.ACHIEVE_ID_FIND_AREA211_SECRET_SIGN_CRASH__TEST, sortOrder=9},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_COMPLETE_ALL_STAGES, desc=e_stringNum.ACHIEVEMENTDESC_COMPLETE_ALL_STAGES, achieveID=KanjiPackAchieve.ACHIEVE_ID_COMPLETE_ALL_STAGES, sortOrder=10},
-        new achievementDef() {title=e_stringNum.ACHIEVEMENTTITLE_PLATINUM_ALL_STAGES, desc=e_stringNum.ACHIEVEMENTDESC_PLATINUM_ALL_STAGES, achieveID=KanjiPackAchieve.ACHIEVE_ID_PLATINUM_ALL_STAGES, sortOrder=11},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_CLEANRUN, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_CLEANRUN, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_CLEANRUN, iconTextureX=0, iconTextureY=160, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_PLATINUM, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_PLATINUM, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_PLATINUM, iconTextureX=0, iconTextureY=480, platinum=true, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_RETAILTHERAPY, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_RETAILTHERAPY, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_RETAILTHERAPY, iconTextureX=160, iconTextureY=480, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_TRIPLECLEAN, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_TRIPLECLEAN, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_TRIPLECLEAN, iconTextureX=480, iconTextureY=640, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_HOTSTREAK, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_HOTSTREAK, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_HOTSTREAK, iconTextureX=320, iconTextureY=160, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_NUCLEARSTREAK, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_NUCLEARSTREAK, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_NUCLEARSTREAK, iconTextureX=0, iconTextureY=320, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_TIMEWASTER, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_TIMEWASTER, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_TIMEWASTER, iconTextureX=160, iconTextureY=640, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_TOUCHYFEELY, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_TOUCHYFEELY, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_TOUCHYFEELY, iconTextureX=320, iconTextureY=640, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_HOPELESSHATTRICK, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_HOPELESSHATTRICK, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_HOPELESSHATTRICK, iconTextureX=160, iconTextureY=160, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_SLOWANDSTEADY, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_SLOWANDSTEADY, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_SLOWANDSTEADY, iconTextureX=640, iconTextureY=480, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_SPEEDFREAK, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_SPEEDFREAK, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_SPEEDFREAK, iconTextureX=800, iconTextureY=480, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_MINIMARVEL, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_MINIMARVEL, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_MINIMARVEL, iconTextureX=640, iconTextureY=160, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_BIGBERTHA, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_BIGBERTHA, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_BIGBERTHA, iconTextureX=160, iconTextureY=0, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_REVERSERAMPAGE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_REVERSERAMPAGE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_REVERSERAMPAGE, iconTextureX=320, iconTextureY=480, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_RINGFREE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_RINGFREE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_RINGFREE, iconTextureX=480, iconTextureY=480, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_CHAPTER1COMPLETE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_CHAPTER1COMPLETE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_CHAPTER1COMPLETE, iconTextureX=320, iconTextureY=0, platinum=false, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_CHAPTER2COMPLETE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_CHAPTER2COMPLETE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_CHAPTER2COMPLETE, iconTextureX=480, iconTextureY=0, platinum=false, chapterAvailable=1},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_CHAPTER3COMPLETE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_CHAPTER3COMPLETE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_CHAPTER3COMPLETE, iconTextureX=640, iconTextureY=0, platinum=false, chapterAvailable=2},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_CHAPTER4COMPLETE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_CHAPTER4COMPLETE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_CHAPTER4COMPLETE, iconTextureX=800, iconTextureY=0, platinum=false, chapterAvailable=3},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_TRIPLE_PLATINUM, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_TRIPLE_PLATINUM, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_TRIPLE_PLATINUM, iconTextureX=0, iconTextureY=800, platinum=true, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_PLATINUM_CHAPTER1, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_PLATINUM_CHAPTER1, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_PLATINUM_CHAPTER1, iconTextureX=160, iconTextureY=320, platinum=true, chapterAvailable=0},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_PLATINUM_CHAPTER2, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_PLATINUM_CHAPTER2, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_PLATINUM_CHAPTER2, iconTextureX=320, iconTextureY=320, platinum=true, chapterAvailable=1},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_PLATINUM_CHAPTER3, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_PLATINUM_CHAPTER3, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_PLATINUM_CHAPTER3, iconTextureX=480, iconTextureY=320, platinum=true, chapterAvailable=2},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_PLATINUM_CHAPTER4, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_PLATINUM_CHAPTER4, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_PLATINUM_CHAPTER4, iconTextureX=640, iconTextureY=320, platinum=true, chapterAvailable=3},
+        new achievementDef() {achID=e_achievementID.ACHIEVEMENT_ID_NO_SPIDER_SENSE, titleStringNum=e_stringNum.STRING_ACHIEVEMENT_TITLE_NO_SPIDER_SENSE, descriptionStringNum=e_stringNum.STRING_ACHIEVEMENT_DESCRIPTION_NO_SPIDER_SENSE, iconTextureX=800, iconTextureY=160, platinum=false, chapterAvailable=0},
     };
 
 } // CLgame2FrontEnd

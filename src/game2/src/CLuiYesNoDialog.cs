@@ -95,7 +95,7 @@ public class CLuiYesNoDialog : CLuiElement
 		
 		this.dirty = true;
 	}		
-	public void addNoButton(string noButtonLabel, CLuiTextButton.uiTextButtonAction noButtonAction)
+	public void addNoButton(string noButtonLabel, uiTextButtonAction noButtonAction)
 	{
 		this.noButton = new CLuiTextButton();
 		this.noButton.setSize(200, 50);
@@ -105,7 +105,7 @@ public class CLuiYesNoDialog : CLuiElement
 		CLuiManager.addElement(this.noButton);
 		this.calcLayout();
 	}
-	public void addYesButton(string yesButtonLabel, CLuiTextButton.uiTextButtonAction yesButtonAction)
+	public void addYesButton(string yesButtonLabel, uiTextButtonAction yesButtonAction)
 	{
 		this.yesButton = new CLuiTextButton();
 		this.yesButton.setSize(200,50);
@@ -196,8 +196,8 @@ public class CLuiYesNoDialog : CLuiElement
 					this.titleRect[1],
 					0xFFFFFFFF,
 					CLglobals.getScreenWidth_gl(),
-					CLfontManager.e_horizontalJustification.CENTREJUSTIFIED,	
-					CLfontManager.e_verticalJustification.TOPJUSTIFIED,
+					e_horizontalJustification.CENTREJUSTIFIED,	
+					e_verticalJustification.TOPJUSTIFIED,
 					out _width_pixels,
 					out _height_pixels);
 			else
@@ -209,8 +209,8 @@ public class CLuiYesNoDialog : CLuiElement
 					this.titleRect[1],
 					0x233643FF,
 					CLglobals.getScreenWidth_gl(),
-					CLfontManager.e_horizontalJustification.CENTREJUSTIFIED,	
-					CLfontManager.e_verticalJustification.TOPJUSTIFIED,
+					e_horizontalJustification.CENTREJUSTIFIED,	
+					e_verticalJustification.TOPJUSTIFIED,
 					out _width_pixels,
 					out _height_pixels);
 		}
@@ -224,8 +224,8 @@ public class CLuiYesNoDialog : CLuiElement
 				this.bodyRect[1],
 				0x466D86FF,
 				CLglobals.getScreenWidth_gl(),
-				CLfontManager.e_horizontalJustification.CENTREJUSTIFIED,	
-				CLfontManager.e_verticalJustification.TOPJUSTIFIED,
+				e_horizontalJustification.CENTREJUSTIFIED,	
+				e_verticalJustification.TOPJUSTIFIED,
 				out _width_pixels,
 				out _height_pixels);
 	}

@@ -16,15 +16,15 @@ public class CLgame2SaveData {
 
     private bool needsSave;
 
-    private short[,] numStars = new short[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
-    private float[,] bestTime = new float[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
+    private short[,] numStars = new short[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
+    private float[,] bestTime = new float[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
 
-    private float[,] playTime = new float[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
-    private int[,] numSuccesses = new int[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
-    private int[,] numFailures = new int[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
-    private int[,] numRestarts = new int[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
-    private int[,] numRings = new int[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
-    private int[,] numRingsUnique = new int[CLgame2constants.NUM_CHAPTERS, CLgame2constants.NUM_LEVELS_PER_CHAPTER];
+    private float[,] playTime = new float[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
+    private int[,] numSuccesses = new int[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
+    private int[,] numFailures = new int[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
+    private int[,] numRestarts = new int[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
+    private int[,] numRings = new int[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
+    private int[,] numRingsUnique = new int[CLgame2constants.NUM_CHAPTERS_G2, CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2];
     
     private bool soundEnabled;
     private bool musicEnabled;
@@ -70,7 +70,7 @@ public class CLgame2SaveData {
     bool[] tutorialsSeen = new bool[NUM_TUTORIALS];
 
     // Leaderboard data
-    leaderboardEntry[] leaderboardEntries = new leaderboardEntry[CLgame2constants.NUM_CHAPTERS];
+    leaderboardEntry[] leaderboardEntries = new leaderboardEntry[CLgame2constants.NUM_CHAPTERS_G2];
 
     private int highestChapterCompleted;
 
@@ -89,7 +89,7 @@ public class CLgame2SaveData {
             achievements[i] = new achievementData();
         }
 
-        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS; ++i) {
+        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS_G2; ++i) {
             leaderboardEntries[i] = new leaderboardEntry();
         }
 
@@ -698,8 +698,8 @@ public class CLgame2SaveData {
 
     public void reset() {
         // Set all savedata values to default
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 numStars[c, l] = -1;
                 bestTime[c, l] = 2048.0f;
 
@@ -758,7 +758,7 @@ public class CLgame2SaveData {
 
         numRingMagnets = START_NUM_RING_MAGNETS;
 
-        for (i = 0; i < CLgame2constants.NUM_CHAPTERS; ++i) {
+        for (i = 0; i < CLgame2constants.NUM_CHAPTERS_G2; ++i) {
             leaderboardEntries[i].reported = false;
             leaderboardEntries[i].logged = false;
             leaderboardEntries[i].totalTime = 23976.0f;
@@ -796,7 +796,7 @@ public class CLgame2SaveData {
     }
 
     public bool isPlatinumUnlocked(int chapter) {
-        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++i)        
+        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++i)        
             if (numStars[chapter, i] < 3)
                 return false;
         
@@ -805,7 +805,7 @@ public class CLgame2SaveData {
 
     public int getNumStars(int chapter) {
         int stars = 0;
-        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++i)        {
+        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++i)        {
             int thisStars = numStars[chapter, i];
             stars += (thisStars > 0) ? Math.Min(3, thisStars) : 0;
 
@@ -816,7 +816,7 @@ public class CLgame2SaveData {
     public int getNumPlatinums(int chapter) {
         int platinums = 0;
 
-        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++i)        {
+        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++i)        {
             int thisStars = numStars[chapter, i];
 
             if (thisStars < 3)
@@ -832,7 +832,7 @@ public class CLgame2SaveData {
 
     public int getTotalVisiblePlatinums() {
         int platinums = 0;
-        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS; ++i)        
+        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS_G2; ++i)        
             if (isPlatinumUnlocked(i))
                 platinums += getNumPlatinums(i);
         
@@ -845,7 +845,7 @@ public class CLgame2SaveData {
 
         float chapterTime = 0.0f;
 
-        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++i)        
+        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++i)        
             chapterTime += bestTime[chapter, i];
         
         return chapterTime;
@@ -863,13 +863,13 @@ public class CLgame2SaveData {
 
     public bool isNextLevelUnlocked(int chapter, int level)
     {
-        if (chapter == CLgame2constants.NUM_CHAPTERS - 1 && level == CLgame2constants.NUM_LEVELS_PER_CHAPTER - 1) {
+        if (chapter == CLgame2constants.NUM_CHAPTERS_G2 - 1 && level == CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2 - 1) {
             return false;
         }
 
         int nextChapter = chapter;
         int nextLevel = level + 1;
-        if (nextLevel >= CLgame2constants.NUM_LEVELS_PER_CHAPTER)
+        if (nextLevel >= CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2)
         {
             nextChapter++;
             nextLevel = 0;
@@ -941,7 +941,7 @@ public class CLgame2SaveData {
     }
 
     public void checkForUnreportedLeaderboardEntries() {
-        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS; ++i) {
+        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS_G2; ++i) {
             if (leaderboardEntries[i].logged && !leaderboardEntries[i].reported) {
             }
         }
@@ -956,7 +956,7 @@ public class CLgame2SaveData {
     public int getNumCompletedLevelsInChapter(int chapter) {
         int numCompleted = 0;
 
-        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++i)
+        for (int i = 0; i < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++i)
             if (hasCompletedLevel(chapter, i)) ++numCompleted;
 
         return numCompleted;
@@ -965,7 +965,7 @@ public class CLgame2SaveData {
     public int getTotalStarsCollected() {
         int stars = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
             stars += getNumStars(c);
         }
 
@@ -975,7 +975,7 @@ public class CLgame2SaveData {
     public int getTotalPlatinums() {
         int platinums = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
             platinums += getNumPlatinums(c);                
         }
 
@@ -985,8 +985,8 @@ public class CLgame2SaveData {
     public int getTotalCompletedLevels() {
         int completed = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 if (hasCompletedLevel(c, l)) ++completed;
             }
         }
@@ -997,8 +997,8 @@ public class CLgame2SaveData {
     public float getTotalPlayTime() {
         float time = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 time += getPlayTimeForLevel(c, l);
             }
         }
@@ -1009,8 +1009,8 @@ public class CLgame2SaveData {
     public int getTotalSuccesses() {
         int successes = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 successes += getNumSuccessesForLevel(c, l);
             }
         }
@@ -1021,8 +1021,8 @@ public class CLgame2SaveData {
     public int getTotalFailures() {
         int failures = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 failures += getNumFailuresForLevel(c, l);
             }
         }
@@ -1033,8 +1033,8 @@ public class CLgame2SaveData {
     public int getTotalRestarts() {
         int restarts = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 restarts += getNumRestartsForLevel(c, l);
             }
         }
@@ -1045,8 +1045,8 @@ public class CLgame2SaveData {
     public int getTotalRings() {
         int rings = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 rings += getNumRingsForLevel(c, l);
             }
         }
@@ -1057,8 +1057,8 @@ public class CLgame2SaveData {
     public int getTotalRingsUnique() {
         int rings = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 rings += getNumRingsUniqueForLevel(c, l);
             }
         }
@@ -1072,8 +1072,8 @@ public class CLgame2SaveData {
     public void recalcHighestChapterCompleted() {
         highestChapterCompleted = 0;
 
-        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
-            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+        for (int c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
+            for (int l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 if (getNumStars(c, l) <= 0)
                     return;
             }
@@ -1085,14 +1085,14 @@ public class CLgame2SaveData {
         bitStream.addHeaderAndFileContentType(CLgame2constants.e_fileContentType.FILECONTENTTYPE_GAME2_SAVE_DATA);
 
         bitStream.addFileChunkType(CLgame2constants.e_fileChunkType.FILECHUNKTYPE_GAME2_SAVE_DATA_V17);
-        bitStream.addUnsignedBits(CLgame2constants.NUM_CHAPTERS, 5);
-        bitStream.addUnsignedBits(CLgame2constants.NUM_LEVELS_PER_CHAPTER, 6);
+        bitStream.addUnsignedBits(CLgame2constants.NUM_CHAPTERS_G2, 5);
+        bitStream.addUnsignedBits(CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2, 6);
 
         // numStars is stored as a 3-bit number, with either 0 - no stars, or 3 bits for the number of stars (+1 to adjust for that)
         int c;
-        for (c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
+        for (c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
             int l;
-            for (l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+            for (l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 bitStream.addUnsignedBits((uint)(getNumStars(c, l) + 1), 3);
                 bitStream.addFloat8(getBestTime(c, l));
             }
@@ -1107,9 +1107,9 @@ public class CLgame2SaveData {
         bitStream.addUnsignedBits((uint)noRatingBefore, 32);
         bitStream.addUnsignedBits((uint)ratingCountdown, 15);
 
-        for (c = 0; c < CLgame2constants.NUM_CHAPTERS; ++c) {
+        for (c = 0; c < CLgame2constants.NUM_CHAPTERS_G2; ++c) {
             int l;
-            for (l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER; ++l) {
+            for (l = 0; l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2; ++l) {
                 bitStream.addFloat8(getPlayTimeForLevel(c, l));
                 bitStream.addUnsignedBits((uint)getNumSuccessesForLevel(c, l), 8);
                 bitStream.addUnsignedBits((uint)getNumFailuresForLevel(c, l), 8);
@@ -1156,7 +1156,7 @@ public class CLgame2SaveData {
         bitStream.addUnsignedBits((uint)numRingMagnets, 15);
         
         // FIEz leaderboards
-        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS; ++i) {
+        for (int i = 0; i < CLgame2constants.NUM_CHAPTERS_G2; ++i) {
             bitStream.addBool(leaderboardEntries[i].reported);
             bitStream.addBool(leaderboardEntries[i].logged);
             bitStream.addFloat8(leaderboardEntries[i].totalTime);
@@ -1190,7 +1190,7 @@ public class CLgame2SaveData {
                                 float bst = bitStream.readFloat8();
 
                                 // take the loaded data, there might be more levels or chapters than this build supports
-                                if (c < CLgame2constants.NUM_CHAPTERS && l < CLgame2constants.NUM_LEVELS_PER_CHAPTER && stars > 0)
+                                if (c < CLgame2constants.NUM_CHAPTERS_G2 && l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2 && stars > 0)
                                     setCompletedLevel(c, l, (int)stars - 1, bst, 0.0f, 0);
                             }
                         }
@@ -1216,7 +1216,7 @@ public class CLgame2SaveData {
                                 int rings = (int)bitStream.readUnsignedBits(15);
                                 int ringsUnique = (int)bitStream.readUnsignedBits(6);
 
-                                if (l < CLgame2constants.NUM_LEVELS_PER_CHAPTER && c < CLgame2constants.NUM_CHAPTERS) {
+                                if (l < CLgame2constants.NUM_LEVELS_PER_CHAPTER_G2 && c < CLgame2constants.NUM_CHAPTERS_G2) {
                                     playTime[c, l] = playT;
                                     numSuccesses[c, l] = (int)numS;
                                     numFailures[c, l] = (int)numF;
@@ -1280,7 +1280,7 @@ public class CLgame2SaveData {
                             bool log = bitStream.readBool();
                             float tTime = bitStream.readFloat8();
 
-                            if (i < CLgame2constants.NUM_CHAPTERS) {
+                            if (i < CLgame2constants.NUM_CHAPTERS_G2) {
                                 leaderboardEntries[i].reported = rep;
                                 leaderboardEntries[i].logged = log;
                                 leaderboardEntries[i].totalTime = tTime;
