@@ -105,7 +105,7 @@ public class CLshaderManager
 	{
 		Shader si = shaderDefs[(int)shaderNum];
 
-		string path = "/Application/shaders/" + si.shaderName + ".cgx";
+		string path = CLfileManager.applicationRoot + "shaders/" + si.shaderName + ".cgx";
 		System.Console.Write("About to load shader " + path + "\n");
 		si.shaderProgram = new Sce.PlayStation.Core.Graphics.ShaderProgram(path);
 

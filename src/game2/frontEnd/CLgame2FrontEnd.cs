@@ -39,9 +39,9 @@ public partial class CLgame2FrontEnd
     byte[] spokeColors;
     ushort[] indices;
 
-    float[] letterPhase;
-    float[] letterPhaseDelta;
-    int[] letterSpinning;
+    float[] letterPhase = new float[10];
+    float[] letterPhaseDelta = new float[10];
+    int[] letterSpinning = new int[10];
 
     ushort twistPilotLogoTexID;
 
@@ -78,7 +78,7 @@ public partial class CLgame2FrontEnd
     ushort totalPlatinumStarsTexID;
     CLgame2appearanceDef totalTimeAppearanceDef;
     ushort totalTimeTexID;
-    float[] angleRad;
+    float[] angleRad = new float[10];
     CLpolyBuffer_pos3fst2fcol4ub[] chapterPolyBuffers;
     CLpolyBuffer_pos3fst2fcol4ub[] chapterText1PolyBuffers;
     CLpolyBuffer_pos3fst2fcol4ub[] chapterText2PolyBuffers;
@@ -174,7 +174,7 @@ public partial class CLgame2FrontEnd
     float scrollViewHeight;
     float lastTouch_glX;
     float lastTouch_glY;
-    float[] lastDist = null;
+    float[] lastDist = new float[4];
     float thisTouchDist;
 
     bool loadHack = true; // avoid first frame (draw clear) having no polybuffers loaded

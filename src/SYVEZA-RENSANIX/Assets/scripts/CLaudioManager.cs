@@ -203,7 +203,7 @@ public class CLaudioManager {
 		
 	    if ( musicEnabled )
 		{
-			string musicPath = "/Application/BUILD/G2Music/" + currentMusicTrack.filename + ".mp3";
+			string musicPath = CLfileManager.applicationRoot + "BUILD/G2Music/" + currentMusicTrack.filename + ".mp3";
 
 			Console.WriteLine("About to start music: {0}", musicPath);
 			

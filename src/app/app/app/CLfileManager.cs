@@ -8,6 +8,10 @@ using Sce.PlayStation.Core.Graphics;
 public class CLfileManager
 {
 	private const bool USE_NON_BUILTIN_FILES = false;
+
+	// The device's roots for built-in files (/Application/) and the save (/Documents/): here, beside the program
+	public static string applicationRoot = AppContext.BaseDirectory + "Application/";
+	public static string documentsRoot = Directory.CreateDirectory(AppContext.BaseDirectory + "Documents").FullName + "/";
 	
 	public enum e_fileType
 	{
@@ -83,9 +87,9 @@ public class CLfileManager
         switch (fileLocation)
         {
             case e_fileLocation.FILELOCATION_BUILTIN:
-                return "/Application/" + filePathLessExtension + "." + extension;
+                return applicationRoot + filePathLessExtension + "." + extension;
             case e_fileLocation.FILELOCATION_APPDIR:
-                return "/Documents/" + filePathLessExtension + "." + extension;
+                return documentsRoot + filePathLessExtension + "." + extension;
         }
         return "";
     }
