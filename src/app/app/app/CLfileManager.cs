@@ -9,9 +9,10 @@ public class CLfileManager
 {
 	private const bool USE_NON_BUILTIN_FILES = false;
 
-	// The device's roots for built-in files (/Application/) and the save (/Documents/): here, beside the program
+	// The device's roots for built-in files (/Application/) and the save (/Documents/): here, beside the
+	// program, or the save in the folder that TWISTPILOT_DOCUMENTS names
 	public static string applicationRoot = AppContext.BaseDirectory + "Application/";
-	public static string documentsRoot = Directory.CreateDirectory(AppContext.BaseDirectory + "Documents").FullName + "/";
+	public static string documentsRoot = Directory.CreateDirectory(Environment.GetEnvironmentVariable("TWISTPILOT_DOCUMENTS") ?? AppContext.BaseDirectory + "Documents").FullName + "/";
 	
 	public enum e_fileType
 	{
