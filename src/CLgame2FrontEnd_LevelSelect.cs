@@ -437,6 +437,7 @@ public partial class CLgame2FrontEnd {
 				text2PolyBuffer.render (pos);
 			}
 		}
+		loadHack = false;	// the polybuffers have been drawn once: levels can be picked
 	}
 
 	#region -- button responders

@@ -58,6 +58,30 @@ static class Game
 		Frames(2);
 	}
 
+	// Taps the middle of a button of the front end (a field of CLgame2FrontEnd)
+	public static void TapButton(string name)
+	{
+		dynamic button = Field<object>(FrontEnd(), name);
+		Assert.NotNull(button);
+		Tap((float)button.getMidX(), (float)button.getMidY());
+	}
+
+	// The main page of the front end, from wherever the last test left the game
+	public static CLgame2FrontEnd MainPage()
+	{
+		Boot();
+		if (State() == e_mainState.MAINSTATE_GAME2_PLAY_GAME) view.game2levelSelect();
+		for (int i = 0; i < 600 && State() != e_mainState.MAINSTATE_GAME2_FRONTEND; i++) Frames(1);
+		Assert.Equal(e_mainState.MAINSTATE_GAME2_FRONTEND, State());
+		if (Page() != e_frontEndPage.FRONTENDPAGE_MAIN)
+		{
+			FrontEnd().endPage();
+			FrontEnd().startPage(e_frontEndPage.FRONTENDPAGE_MAIN);
+		}
+		Frames(2);
+		return FrontEnd();
+	}
+
 	public static T Field<T>(object owner, string name)
 	{
 		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
