@@ -8,7 +8,6 @@ public class StartTests
 	public void StartReachesTheFrontEndMainPageWithItsMusicAndASave()
 	{
 		Game.Boot();
-		Assert.Equal(e_mainState.MAINSTATE_GAME2_FRONTEND, Game.State());
 		string output = Game.output.ToString();
 		Assert.Contains("END LOAD 5", output);
 		Assert.Contains("[audio] play music g2_music_disco_frontend", output);

@@ -1,0 +1,43 @@
+using Xunit;
+
+public class SaveDataTests
+{
+	static CLgame2SaveData FreshSave()
+	{
+		Game.Boot();
+		CLgame2SaveData save = new CLgame2SaveData();
+		save.initialise();
+		save.reset();
+		return save;
+	}
+
+	[Fact]
+	public void IntroLevelsUnlockOneByOneThenGroupsOfEightByTwelveStars()
+	{
+		CLgame2SaveData save = FreshSave();
+		Assert.True(save.isLevelUnlocked(0, 0));
+		Assert.False(save.isLevelUnlocked(0, 1));
+		save.setCompletedLevel(0, 0, 3, 10.0f, 10.0f, 3);
+		Assert.True(save.isLevelUnlocked(0, 1));
+		Assert.False(save.isLevelUnlocked(0, 2));
+		for (int level = 1; level < 4; level++) save.setCompletedLevel(0, level, 3, 10.0f, 10.0f, 3);
+		// 12 stars after the four intro levels: the first two groups of eight
+		Assert.True(save.isLevelUnlocked(0, 15));
+		Assert.False(save.isLevelUnlocked(0, 16));
+		for (int level = 4; level < 8; level++) save.setCompletedLevel(0, level, 3, 10.0f, 10.0f, 3);
+		Assert.True(save.isLevelUnlocked(0, 23));
+		Assert.False(save.isLevelUnlocked(1, 0));
+	}
+
+	[Fact]
+	public void ChapterStarsCountAPlatinumAsThreeAndPlatinumModeNeedsThreeEverywhere()
+	{
+		CLgame2SaveData save = FreshSave();
+		save.setCompletedLevel(1, 0, 4, 10.0f, 10.0f, 3);
+		save.setCompletedLevel(1, 1, 1, 10.0f, 10.0f, 3);
+		Assert.Equal(4, save.getNumStars(1));
+		Assert.False(save.isPlatinumUnlocked(1));
+		for (int level = 0; level < 24; level++) save.setCompletedLevel(1, level, 3, 10.0f, 10.0f, 3);
+		Assert.True(save.isPlatinumUnlocked(1));
+	}
+}
