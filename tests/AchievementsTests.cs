@@ -20,6 +20,7 @@ public class AchievementsTests
 	[Fact]
 	public void EarnedAchievementsAreMarkedFromTheSave()
 	{
+		Game.Boot();
 		CLgame2instance.game2saveData.reset();
 		Assert.Equal(0.0f, FirstIconT(OpenAchievements()));
 		Game.TapButton("achievementsBackButton");
@@ -33,6 +34,7 @@ public class AchievementsTests
 	[Fact]
 	public void StatsShowTheSavesFiguresInTwentyFourRows()
 	{
+		Game.Boot();
 		CLgame2instance.game2saveData.reset();
 		CLgame2FrontEnd frontEnd = OpenAchievements();
 		Game.TapButton("achievementsStatsButton");

@@ -52,6 +52,7 @@ public class LevelSelectTests
 	[Fact]
 	public void OnlyAnUnlockedLevelStarts()
 	{
+		Game.Boot();
 		CLgame2instance.game2saveData.reset();
 		CLgame2FrontEnd frontEnd = OpenLevelSelect();
 		Game.Frames(2);

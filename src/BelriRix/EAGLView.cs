@@ -141,7 +141,6 @@ public class EAGLView : CLgame2FrontEndDelegate, CLgame2Delegate
 		cam._setViewSize(CLglobals.getScreenWidth_pixels(), CLglobals.getScreenHeight_pixels());
 		cam.setViewScale(CLglobals.getScale_pixelsToGL());
 
-		CLgame2instance.game2InstanceInitialise();
 		if (!CLgame2instance.game2InstanceInitialise())
 			frontEndLoadErrorFlags |= 0x00000001;
 		
