@@ -68,13 +68,6 @@ public class FrontEndTests
 
 public class OptionsTests
 {
-	static CLgame2SaveData SavedOnDisk()
-	{
-		CLgame2SaveData saved = new CLgame2SaveData();
-		saved.initialise();
-		return saved;
-	}
-
 	[Fact]
 	public void SoundAndMusicToggleAndAreSaved()
 	{
@@ -82,16 +75,16 @@ public class OptionsTests
 		Game.TapButton("optionsButton");
 		Game.TapButton("soundButton");
 		Assert.False(CLaudioManager.isSoundEnabled());
-		Assert.False(SavedOnDisk().isSoundEnabled());
+		Assert.False(Game.SavedOnDisk().isSoundEnabled());
 		Game.TapButton("soundButton");
-		Assert.True(SavedOnDisk().isSoundEnabled());
+		Assert.True(Game.SavedOnDisk().isSoundEnabled());
 
 		int before = Game.output.ToString().Length;
 		Game.TapButton("musicButton");
-		Assert.False(SavedOnDisk().isMusicEnabled());
+		Assert.False(Game.SavedOnDisk().isMusicEnabled());
 		Assert.Contains("[audio] stop music g2_music_disco_frontend", Game.output.ToString().Substring(before));
 		Game.TapButton("musicButton");
-		Assert.True(SavedOnDisk().isMusicEnabled());
+		Assert.True(Game.SavedOnDisk().isMusicEnabled());
 		Assert.Contains("[audio] play music g2_music_disco_frontend", Game.output.ToString().Substring(before));
 	}
 
@@ -108,7 +101,7 @@ public class OptionsTests
 			System.Threading.Thread.Sleep(120);	// the button ignores a second press within 0.1 s
 			Game.TapButton("languageButton");
 			Assert.NotEqual(was, CLgame2strings.getLanguage());
-			Assert.Equal(CLgame2strings.getLanguage(), SavedOnDisk().getSavedLanguage());
+			Assert.Equal(CLgame2strings.getLanguage(), Game.SavedOnDisk().getSavedLanguage());
 		}
 		Assert.Equal(first, CLgame2strings.getLanguage());
 		string output = Game.output.ToString().Substring(before);
@@ -131,13 +124,13 @@ public class OptionsTests
 		dynamic cancel = Game.Field<object>(dialog, "noButton");
 		Game.Tap((float)cancel.getMidX(), (float)cancel.getMidY());
 		Assert.Null(Game.Field<CLuiYesNoDialog>(Game.FrontEnd(), "resetGameDialog"));
-		Assert.Equal(3, SavedOnDisk().getNumStars(0, 0));
+		Assert.Equal(3, Game.SavedOnDisk().getNumStars(0, 0));
 
 		Game.TapButton("resetButton");
 		dialog = Game.Field<CLuiYesNoDialog>(Game.FrontEnd(), "resetGameDialog");
 		dynamic reset = Game.Field<object>(dialog, "yesButton");
 		Game.Tap((float)reset.getMidX(), (float)reset.getMidY());
 		Assert.Null(Game.Field<CLuiYesNoDialog>(Game.FrontEnd(), "resetGameDialog"));
-		Assert.False(SavedOnDisk().hasCompletedLevel(0, 0));
+		Assert.False(Game.SavedOnDisk().hasCompletedLevel(0, 0));
 	}
 }

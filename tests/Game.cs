@@ -93,6 +93,14 @@ static class Game
 
 	public static e_frontEndPage Page() { return Field<e_frontEndPage>(FrontEnd(), "frontEndPage"); }
 
+	// The save as a new start would read it from the file
+	public static CLgame2SaveData SavedOnDisk()
+	{
+		CLgame2SaveData saved = new CLgame2SaveData();
+		saved.initialise();
+		return saved;
+	}
+
 	public static string SavePath() { return CLfileManager.documentsRoot + "TwistPilotSaveData.g2data"; }
 }
 

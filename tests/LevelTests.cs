@@ -40,13 +40,6 @@ public class LevelTests
 		Game.Tap((float)button.getMidX(), (float)button.getMidY());
 	}
 
-	static CLgame2SaveData SavedOnDisk()
-	{
-		CLgame2SaveData saved = new CLgame2SaveData();
-		saved.initialise();
-		return saved;
-	}
-
 	[Fact]
 	public void CompletingLevel1SavesItsStarsAndTimeAndOffersNextRetryAndLevelSelect()
 	{
@@ -54,7 +47,7 @@ public class LevelTests
 		FlyToTheDestination();
 		WaitFor("GAME2STATE_LEVEL_END_SUCCESS", 300);
 		Assert.Equal(3, CLgame2instance.game2numCollectibles);
-		CLgame2SaveData saved = SavedOnDisk();
+		CLgame2SaveData saved = Game.SavedOnDisk();
 		// all rings and inside the target time: three stars, and a fourth (kept for platinum mode) inside 15 s
 		Assert.Equal(4, saved.getNumStars(0, 0));
 		Assert.Equal(CLgame2instance.game2levelTime, saved.getBestTime(0, 0), 1.0 / 256);	// saved in 8-bit fixed point
@@ -77,7 +70,7 @@ public class LevelTests
 		CLgame2instance.game2levelTime = 40.0f;
 		FlyToTheDestination();
 		WaitFor("GAME2STATE_LEVEL_END_SUCCESS", 300);
-		Assert.Equal(2, SavedOnDisk().getNumStars(0, 0));
+		Assert.Equal(2, Game.SavedOnDisk().getNumStars(0, 0));
 	}
 
 	[Fact]
@@ -96,8 +89,8 @@ public class LevelTests
 			}
 		}
 		WaitFor("GAME2STATE_LEVEL_END_FAIL", 300);
-		Assert.Equal(1, SavedOnDisk().getNumFailuresForLevel(0, 0));
-		Assert.False(SavedOnDisk().hasCompletedLevel(0, 0));
+		Assert.Equal(1, Game.SavedOnDisk().getNumFailuresForLevel(0, 0));
+		Assert.False(Game.SavedOnDisk().hasCompletedLevel(0, 0));
 		Game.Frames(200);
 		Assert.True(CLuiManager.isElementAdded(Game.Field<CLuiButton>(level, "retryButton")));
 		Assert.True(CLuiManager.isElementAdded(Game.Field<CLuiButton>(level, "levelSelectButton")));
