@@ -11,7 +11,7 @@ namespace Sce.PlayStation.Core.Environment
 
 		public static void CheckEvents()
 		{
-			if (frame == 0) Input.Touch.GetData(0);
+			if (frame == 0) Input.Touch.LoadScript();
 			frame++;
 			if (Input.Touch.quitFrame >= 0 && frame >= Input.Touch.quitFrame) System.Environment.Exit(0);
 		}
