@@ -78,7 +78,8 @@ public class CLgame2itemDef : CLassetListNodeTemplate, CLIfreeable
 		if (appearanceDef != null)
 			appearanceDef.decrementRefCount();
 		appearanceDef = a;
-		appearanceDef.incrementRefCount();
+		if (appearanceDef != null)
+			appearanceDef.incrementRefCount();
 	}
 
 	//unpack contents from the stream
