@@ -84,6 +84,8 @@ public class EAGLView : CLgame2FrontEndDelegate, CLgame2Delegate
             cornerTexID = CLtextureManager.loadAndRetainTexture("g2_misc1", CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_ALPHA, true, false);
             
             frontEndLoadErrorFlags = 0;
+            
+            startMainState(e_mainState.MAINSTATE_BOOT);
         }
 	}
 
