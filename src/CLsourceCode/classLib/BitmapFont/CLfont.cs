@@ -314,6 +314,9 @@ public class CLfont
 		default: curX = textInstance.getX(); break;
 		}
 		curLine++;
+
+		colStack[colStackPointer] = col;
+
 		string text;
 		text = textInstance.getText();
 
@@ -659,7 +662,7 @@ public class CLfont
 		{
 			currentChar = text[i];
 
-			if(currentChar == '{' && text[i+1] == '{')
+			if(currentChar == '{' && i+1 < text.Length && text[i+1] == '{')
 			{
 				outText += text[i++];
 				outText += text[i++];
@@ -812,6 +815,11 @@ public class CLfont
 		char prevChar = '\0';
 
 		calcNumCharsAndLines(text, out numChars, out numLines_2);
+		if(numLines_2 > tmpLineWidths.Length)
+		{
+			tmpLineWidths = new float[numLines_2];
+			tmpLineHeights = new float[numLines_2];
+		}
 		calcSize(text, fontSize, out width, out height, tmpLineWidths, tmpLineHeights);
 
 		switch(vj)
