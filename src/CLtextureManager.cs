@@ -203,6 +203,7 @@ internal class CLtextureManager
 		if (textureNum==0)
 		{
 			System.Console.Write("Attempt to select texture 0\n");
+			lastTexID = 0;
 			CLglobals.graphics.SetTexture(0, null);
 			return;
 		}
