@@ -167,7 +167,7 @@ public class CLgame2itemInstance : CLIfreeable
 						entity.markForDeletion();
 					break;
 				case e_itemState.ITEMSTATE_DISAPPEARING:
-					scale = FMath.Cos( CLmathUtil.mapRange_clamp( stateAge, 0.0f, 1.0f, 0.0f, (float)Math.PI ) );
+					scale = 0.5f + 0.5f * FMath.Cos( CLmathUtil.mapRange_clamp( stateAge, 0.0f, 1.0f, 0.0f, (float)Math.PI ) );
 					if( stateAge > 1.0f )
 						entity.markForDeletion();
 					break;
