@@ -118,6 +118,16 @@ public class LevelTests
 		Assert.Equal(e_mainState.MAINSTATE_GAME2_FRONTEND, Game.State());
 		Assert.Equal(e_frontEndPage.FRONTENDPAGE_LEVELSELECT, Game.Page());
 	}
+
+	// The pilot's arms are capsules tested against doors and blocks (CLgame2movingItemInstances)
+	[Fact]
+	public void ACapsuleHitsABoxAtAFarCornerAndWithinItsRadiusOfASide()
+	{
+		// along the top of a wide box, reaching only its top-right corner
+		Assert.True(CLmathUtil.hitTestCapsuleAABB(103, -3, 130, -3, 5, 0, 0, 100, 20, new CLhit()));
+		// ending 3 to the right of a tall box, radius 5
+		Assert.True(CLmathUtil.hitTestCapsuleOBB(13, 0, 40, 0, 5, 0, 0, 10, 50, 0, new CLhit()));
+	}
 }
 
 // The built program, started twice on one save folder

@@ -356,9 +356,9 @@ public class CLmathUtil
         }
 
         if (FMath.Abs(temp1)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x1,y1,r, hit)) return true; } // hits spherecapsuleLT
-        else if (FMath.Abs(temp2)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x2,y1,r, hit)) return true; } // hits spherecapsuleRT
-        else if (FMath.Abs(temp3)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x1,y2,r, hit)) return true; } // hits spherecapsuleLB
-        else if (FMath.Abs(temp4)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x2,y2,r, hit)) return true; } // hits spherecapsuleRB
+        if (FMath.Abs(temp2)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x2,y1,r, hit)) return true; } // hits spherecapsuleRT
+        if (FMath.Abs(temp3)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x1,y2,r, hit)) return true; } // hits spherecapsuleLB
+        if (FMath.Abs(temp4)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, x2,y2,r, hit)) return true; } // hits spherecapsuleRB
         
         return false;
     }
@@ -448,8 +448,8 @@ public class CLmathUtil
             else
             {
                 // vertical
-                float rPrime0X = cos;
-                float rPrime0Y = sin;
+                float rPrime0X = r*cos;
+                float rPrime0Y = r*sin;
                 
                 if (hitTestLineSegmentLineSegment( corners[4]-rPrime0X,corners[5]-rPrime0Y, corners[0]-rPrime0X,corners[1]-rPrime0Y, ax,ay,bx,by, hit)) return true;
                 if (hitTestLineSegmentLineSegment( corners[2]+rPrime0X,corners[3]+rPrime0Y, corners[6]+rPrime0X,corners[7]+rPrime0Y, ax,ay,bx,by, hit)) return true;
@@ -457,9 +457,9 @@ public class CLmathUtil
         }
 
         if (FMath.Abs(temp0)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[0],corners[1],r, hit)) return true; } // hits LT
-        else if (FMath.Abs(temp1)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[2],corners[3],r, hit)) return true; } // hits RT
-        else if (FMath.Abs(temp2)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[4],corners[5],r, hit)) return true; } // hits LB
-        else if (FMath.Abs(temp3)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[6],corners[7],r, hit)) return true; } // hits RB
+        if (FMath.Abs(temp1)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[2],corners[3],r, hit)) return true; } // hits RT
+        if (FMath.Abs(temp2)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[4],corners[5],r, hit)) return true; } // hits LB
+        if (FMath.Abs(temp3)<r) { if (hitTestLineSegmentCircle(ax,ay,bx,by, corners[6],corners[7],r, hit)) return true; } // hits RB
         
         return false;
     }
