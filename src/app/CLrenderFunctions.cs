@@ -51,6 +51,7 @@ public class CLrenderFunctions{
 		
 		CLglobals.graphics.SetVertexBuffer(0, vb);
 		CLglobals.graphics.DrawArrays(DrawMode.LineStrip, 0, 2);
+		vb.Dispose();
 	}
 	
 	public static void drawTaperedLine(float x1, float y1, float width1, float x2, float y2, float width2, int r, int g, int b, int a) {
@@ -149,6 +150,7 @@ public class CLrenderFunctions{
 		
 		CLglobals.graphics.SetVertexBuffer(0, vb);
 		CLglobals.graphics.DrawArrays(DrawMode.LineStrip, 0, 5);
+		vb.Dispose();
 		
 	}
 	
@@ -193,6 +195,7 @@ public class CLrenderFunctions{
 		
 		CLglobals.graphics.SetVertexBuffer(0, vb);
 		CLglobals.graphics.DrawArrays(DrawMode.LineStrip, 0, numPoints+1);
+		vb.Dispose();
 	}
 	
 	public static void drawFillRectangle(int x, int y, int w, int h, int r, int g, int b, int a){
@@ -735,6 +738,7 @@ public class CLrenderFunctions{
 		
 		CLglobals.graphics.SetVertexBuffer(0, vb);
 		CLglobals.graphics.DrawArrays(DrawMode.Triangles, 0, numIndices);
+		vb.Dispose();
 	}
 	
 	public static void renderVertices(float[] positions, byte[] rgbas, int numVertices, ushort[] indices, int numIndices){
@@ -751,6 +755,7 @@ public class CLrenderFunctions{
 		
 		CLglobals.graphics.SetVertexBuffer(0, vb);
 		CLglobals.graphics.DrawArrays(DrawMode.Triangles, 0, numIndices);
+		vb.Dispose();
 	}
 	
 }
