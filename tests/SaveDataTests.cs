@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 public class SaveDataTests
@@ -40,4 +41,20 @@ public class SaveDataTests
 		for (int level = 0; level < 24; level++) save.setCompletedLevel(1, level, 3, 10.0f, 10.0f, 3);
 		Assert.True(save.isPlatinumUnlocked(1));
 	}
+
+	[Fact]
+	public void ASaveFileLongerThanTheSaveBufferIsReadUpToTheBuffer()
+	{
+		Game.Boot();
+		CLgame2instance.game2saveData.reset();
+		CLgame2instance.game2saveData.setCompletedLevel(0, 0, 3, 10.0f, 10.0f, 3);
+		CLgame2instance.game2saveData.save();
+		byte[] padded = new byte[4096];
+		File.ReadAllBytes(Game.SavePath()).CopyTo(padded, 0);
+		File.WriteAllBytes(Game.SavePath(), padded);
+		Assert.True(Game.SavedOnDisk().isLevelUnlocked(0, 1));
+		CLgame2instance.game2saveData.reset();
+		CLgame2instance.game2saveData.save();
+	}
+
 }

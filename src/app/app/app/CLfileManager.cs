@@ -153,11 +153,11 @@ public class CLfileManager
             FileStream fileStream = File.OpenRead(fileName); // opens a FileStream
             if (fileStream != null)
             {
-                long size = fileStream.Length; // get the length of the file in bytes
-                long readLen = fileStream.Read(buffer, 0, (int)size); // read the entire file and store the result in buffer
+                long size = Math.Min(fileStream.Length, maxLen); // get the length of the file in bytes, up to maxLen
+                long readLen = fileStream.Read(buffer, 0, (int)size); // read up to size bytes and store the result in buffer
                 fileStream.Close(); // release the internal reference to the open file
                 fileStream.Dispose();
-                return (int)size;
+                return (int)readLen;
             }
             else
             {
