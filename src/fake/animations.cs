@@ -741,7 +741,7 @@ public class CLgame2movingItemInstances : CLinstanceBufferTemplate<CLgame2moving
 	
 	public CLgame2movingItemInstance getNearestToPoint( float x, float y )
 	{
-		float minDist = 99999.0f;
+		float minDist = float.MaxValue;
 		CLgame2movingItemInstance minInstance = null;
 		
 		foreach( CLgame2movingItemInstance itemInstance in usedList.list )
