@@ -773,6 +773,8 @@ public class CLgame2player
 		if (powerupFreeze != null)
 		{
 			CLaudioManager.playSound(e_soundNum.SOUND_G2_FREEZE_START, 0.0f);
+			if (changeSpeedTimeRemaining > 0.0f)
+				this.finishedUsingPowerUpType(changeSpeedSlow ? e_powerUpType.POWERUPTYPE_SLOW : e_powerUpType.POWERUPTYPE_FAST);
 			changeSpeedTimeRemaining = 0.0f;
 			freeze = !freeze;
 			if (freeze)
