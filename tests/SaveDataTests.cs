@@ -57,4 +57,24 @@ public class SaveDataTests
 		CLgame2instance.game2saveData.save();
 	}
 
+	// A failed save raises an alert; one raised while another is up must not leave that one undismissable
+	[Fact]
+	public void EachAlertIsDismissedByItsButtonWhenOneIsRaisedWhileAnotherIsUp()
+	{
+		Game.MainPage();
+		CLuiAlertDialog[] dialogs = (CLuiAlertDialog[])typeof(CLalertManager).GetField("alertDialogs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		CLalertManager.addStandardAlert("Save failed", "First");
+		Game.Frames(1);
+		CLuiAlertDialog first = System.Array.Find(dialogs, d => d != null);
+		CLalertManager.addStandardAlert("Save failed", "Second");
+		Game.Frames(1);
+		CLuiAlertDialog second = System.Array.Find(dialogs, d => d != null && d != first);
+		foreach (CLuiAlertDialog dialog in new[] { second, first })
+		{
+			float[] button = Game.Field<float[]>(dialog, "dismissButtonRect");
+			Game.Tap(button[0] + button[2] / 2, button[1] + button[3] / 2);
+		}
+		Assert.False(CLuiManager.isElementAdded(first));
+		Assert.False(CLuiManager.isElementAdded(second));
+	}
 }

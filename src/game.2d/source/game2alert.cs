@@ -59,11 +59,27 @@ public static class CLalertManager
 	        {
 	            numAlerts--;
 	            
-	            alertDialogs[numAlerts] = new CLuiAlertDialog();
-                alertDialogs[numAlerts].setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
-                alertDialogs[numAlerts].setHandlePos (CLglobals.getScreenWidth_gl() / 2.0f, CLglobals.getScreenHeight_gl() / 2.0f);
-                alertDialogs[numAlerts].setText(title[numAlerts], body[numAlerts]);
-                CLuiManager.addElement(alertDialogs[numAlerts]);
+	            int slot = numAlerts;
+	            for (int a=0; a<MAX_ALERTS; ++a)
+	            {
+	                if (alertDialogs[a] == null)
+	                {
+	                    slot = a;
+	                    break;
+	                }
+	            }
+	            if (alertDialogs[slot] != null)
+	            {
+                    CLuiManager.removeElement(alertDialogs[slot]);
+                    alertDialogs[slot].free();
+                    alertDialogs[slot] = null;
+	            }
+	            
+	            alertDialogs[slot] = new CLuiAlertDialog();
+                alertDialogs[slot].setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
+                alertDialogs[slot].setHandlePos (CLglobals.getScreenWidth_gl() / 2.0f, CLglobals.getScreenHeight_gl() / 2.0f);
+                alertDialogs[slot].setText(title[numAlerts], body[numAlerts]);
+                CLuiManager.addElement(alertDialogs[slot]);
             }
 	    }
 	}
