@@ -186,6 +186,11 @@ public class CLtextInstance
 
 				int numChars;
 				font.calcNumCharsAndLines(text, out numChars, out numLines);
+				if (numLines > lineWidths.Length)
+				{
+					lineWidths = new float[numLines];
+					lineHeights = new float[numLines];
+				}
 				font.calcSize(text, scale * font.getLineHeight(), out width, out height, lineWidths, lineHeights);
 
 				allocGLarrays(numChars);
