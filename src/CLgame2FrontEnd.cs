@@ -1,764 +1,732 @@
+using System;
+
+using Sce.PlayStation.Core;
+using Sce.PlayStation.Core.Graphics;
+
 public partial class CLgame2FrontEnd
 {
-    private void renderCredits()
-    {
-        float x = CLglobals.getScreenWidth_gl();
-        float y = CLglobals.getScreenHeight_gl();
-        float x2 = x / 2f;
-        for (int i = this.creditsLines.Length, j = 0; j < i; j++)
-        {
-            CLgame2FrontEnd.creditsLine credit = this.creditsLines[j];
-            float num = credit.y - this.creditsOffsetY;
-            if (num > -50f && num < y)
-            {
-                float x3;
-                switch (credit.horizontalJustification)
-                {
-                case e_horizontalJustification.CENTREJUSTIFIED:
-                    x3 = x2;
-                    break;
-                case e_horizontalJustification.RIGHTJUSTIFIED:
-                    x3 = x2 + 360f;
-                    break;
-                default:
-                    x3 = x2 - 360f;
-                    break;
-                }
-                float num2;
-                float num3;
-                this.creditsFont.addFormattedTextToPolyBuffer(this.creditsPolyBuffer, CLgame2strings.getString(credit.stringNum), credit.textSize, x3, num, CLgame2instance.game2saveData.getFrontEndTextColour(), x, credit.horizontalJustification, e_verticalJustification.TOPJUSTIFIED, out num2, out num3);
-            }
-        }
-        this.creditsPolyBuffer.prepareForRender();
-        this.creditsPolyBuffer.render(CLgame2instance.game2OrthoCamera.getMatrix());
-    }
+	public void start(e_frontEndPage initialPage)
+	{
+		twistPilotLogoTexID = CLtextureManager.loadAndRetainTexture("g2_front_end", CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_ALPHA, true, false);
+		startPage(initialPage);
+	}
+	
+	public void end()
+	{
+		endPage();
+		
+		if (twistPilotLogoTexID > 0)
+		{
+			CLtextureManager.releaseTexture(twistPilotLogoTexID);
+			twistPilotLogoTexID = 0;
+		}
+	}
 
-    private void creditsBackButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        this.endPage();
-        this.startPage(e_frontEndPage.FRONTENDPAGE_OPTIONS);
-    }
+	public void startPage(e_frontEndPage newFrontEndPage)
+	{
+		frontEndPage = newFrontEndPage;
+		age = 0.0f;
+		numPages = 1;
+		
+		switch (frontEndPage)
+		{
+			case e_frontEndPage.FRONTENDPAGE_MAIN:
+				startFrontEnd();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
+				startLevelSelect();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_OPTIONS:
+				startOptions();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PROFILE:
+				startProfile();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_CREDITS:
+				startCredits();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
+				startTermsOfService();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
+				startPrivacyPolicy();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
+				startAchievements();
+				break;
+		}
+	}
+	
+	public void endPage()
+	{
+		switch (frontEndPage)
+		{
+			case e_frontEndPage.FRONTENDPAGE_MAIN:
+				endFrontEnd();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
+				endLevelSelect();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_OPTIONS:
+				endOptions();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PROFILE:
+				endProfile();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_CREDITS:
+				endCredits();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
+				endTermsOfService();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
+				endPrivacyPolicy();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
+				endAchievements();
+				break;
+		}
+	}
+	
+	public void tick()
+	{
+		float deltaTime = CLglobals.getDeltaTotalTime();
+		
+		age += deltaTime;
+		
+		switch (frontEndPage)
+		{
+			case e_frontEndPage.FRONTENDPAGE_MAIN:
+				tickFrontEnd();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
+				tickLevelSelect();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_OPTIONS:
+				tickOptions();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PROFILE:
+				tickProfile();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_CREDITS:
+				tickCredits();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
+				tickTermsOfService();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
+				tickPrivacyPolicy();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
+				tickAchievements();
+				break;
+		}
+	}
+	
+	public void renderStripes()
+	{
+		float spokeCentX = ((float)CLglobals.getScreenWidth_gl())*0.5f;
+		float spokeCentY = ((float)CLglobals.getScreenHeight_gl())*0.5f;
+		
+		float innerRadius = 0.0f;
+		float outerRadius = System.Math.Max(CLglobals.getScreenWidth_gl(), CLglobals.getScreenHeight_gl()) * 0.7f;
 
-    private void startTermsOfService()
-    {
-        float screenHeight_gl = CLglobals.getScreenHeight_gl();
-        string texName_UI = "g2_misc1";
-        this.tosBackButton = new CLuiButton();
-        this.tosBackButton.setHandle(CLuiElement.e_handleX.HANDLE_X_LEFT, CLuiElement.e_handleY.HANDLE_Y_TOP);
-        this.tosBackButton.setHandlePos(10f, 10f);
-        this.tosBackButton.setSize(Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f), Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f));
-        this.tosBackButton.setUpTexture(texName_UI, 0.29296875f, 0.90234375f, 0.390625f, 1f);
-        this.tosBackButton.setDownTexture(texName_UI, 0.29296875f, 0.8046875f, 0.390625f, 0.90234375f);
-        this.tosBackButton.addAction(new uiButtonAction(this.tosBackButtonPressed));
-        CLuiManager.addElement(this.tosBackButton);
-        this.startScrollView();
-        float num2 = 0f;
-        for (int i = 0; i < this.tosParagraphs.Length; i++)
-        {
-            if (this.tosParagraphs[i].fontSize > num2)
-            {
-                num2 = this.tosParagraphs[i].fontSize;
-            }
-        }
-        this.tosPolyBuffers = new CLpolyBuffer_pos3fst2fcol4ub[20];
-        for (int j = 0; j < 20; j++)
-        {
-            this.tosPolyBuffers[j] = new CLpolyBuffer_pos3fst2fcol4ub(9600, 14400, CLfontManager.getFont1(num2).getTexID());
-        }
-        float num3 = 0f;
-        float num4 = 0f;
-        int num5 = 0;
-        float num6 = 30f;
-        float num7 = this.tosBackButton.getRight() + 10f;
-        float num8 = num7;
-        float num9 = CLglobals.getScreenWidth_gl() - num8 * 2f;
-        float num10 = 0f;
-        float num11 = 0f;
-        for (int k = 0; k < this.tosParagraphs.Length; k++)
-        {
-            float num12 = this.tosParagraphs[k].indentX;
-            float num13 = num9 - num12;
-            float fontSize = this.tosParagraphs[k].fontSize;
-            int size;
-            string text;
-            CLfontManager.getFont1(fontSize).formatText(this.tosParagraphs[k].str, fontSize, out text, num13, out num10, out num11, out size);
-            num8 = num7 + num12;
-            num3 += num11 + 20f;
-            num4 += num11 + 20f;
-            CLfontManager.getFont1(fontSize).addUnformattedTextToPolyBuffer(this.tosPolyBuffers[num5], text, fontSize, num8, num6, CLgame2instance.game2saveData.getFrontEndTextColour(), num13, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
-            num6 += num11 + 20f;
-            if (num4 >= screenHeight_gl)
-            {
-                num4 = 0f;
-                if (num5 < 19)
-                {
-                    num5++;
-                }
-                else
-                {
-                    System.Console.WriteLine("Warning: tos page tried to exceed tosMaxPolyBuffers");
-                }
-            }
-        }
-        for (int l = 0; l < 20; l++)
-        {
-            this.tosPolyBuffers[l].prepareForRender();
-        }
-        this.scrollViewHeight = num3 + 60f - screenHeight_gl - 20f;
-    }
+		float innerSpeed = 0.5f;
+		
+		int i;
+		
+		uint col = CLgame2instance.game2saveData.getFrontEndForegroundColor();
+		byte colR = (byte)((col >> 24) & 0xFF);
+		byte colG = (byte)((col >> 16) & 0xFF);
+		byte colB = (byte)((col >> 8) & 0xFF);
+		
+		for (i = 0; i < 10; i++)
+		{
+			int firstVertex = i*5;
+			int firstIndex = i*3*3;
+			
+			indices[firstIndex++] = (ushort)(0 + firstVertex);
+			indices[firstIndex++] = (ushort)(1 + firstVertex);
+			indices[firstIndex++] = (ushort)(2 + firstVertex);
+			indices[firstIndex++] = (ushort)(1 + firstVertex);
+			indices[firstIndex++] = (ushort)(2 + firstVertex);
+			indices[firstIndex++] = (ushort)(3 + firstVertex);
+			indices[firstIndex++] = (ushort)(2 + firstVertex);
+			indices[firstIndex++] = (ushort)(3 + firstVertex);
+			indices[firstIndex++] = (ushort)(4 + firstVertex);
+			
+			float rad;
+			
+			rad = ((float)age) * innerSpeed + ((float)i) * FMath.PI / 10 * 2.0f;
+			spokePositions[firstVertex*3 + 0] = spokeCentX + outerRadius* FMath.Sin(rad);
+			spokePositions[firstVertex*3 + 1] = spokeCentY - outerRadius * FMath.Cos(rad);
+			spokePositions[firstVertex*3 + 2] = -5000.0f;
+			spokeColors[firstVertex*4 + 0] = colR;
+			spokeColors[firstVertex*4 + 1] = colG;
+			spokeColors[firstVertex*4 + 2] = colB;
+			spokeColors[firstVertex*4 + 3] = 0;
+			firstVertex++;
+			
+			rad += FMath.PI * 2.0f / 10 / 2.0f * 0.1f;
+			spokePositions[firstVertex*3 + 0] = spokeCentX + outerRadius * FMath.Sin(rad);
+			spokePositions[firstVertex*3 + 1] = spokeCentY - outerRadius * FMath.Cos(rad);
+			spokePositions[firstVertex*3 + 2] = -5000.0f;
+			spokeColors[firstVertex*4 + 0] = colR;
+			spokeColors[firstVertex*4 + 1] = colG;
+			spokeColors[firstVertex*4 + 2] = colB;
+			spokeColors[firstVertex*4 + 3] = (byte)( 140 );
+			firstVertex++;
+			
+			rad += FMath.PI * 2.0f / 10 / 2.0f * 0.4f;
+			spokePositions[firstVertex*3 + 0] = spokeCentX + innerRadius* FMath.Sin(rad);
+			spokePositions[firstVertex*3 + 1] = spokeCentY - innerRadius * FMath.Cos(rad);
+			spokePositions[firstVertex*3 + 2] = -5000.0f;
+			spokeColors[firstVertex*4 + 0] = colR;
+			spokeColors[firstVertex*4 + 1] = colG;
+			spokeColors[firstVertex*4 + 2] = colB;
+			spokeColors[firstVertex*4 + 3] = 0;
+			firstVertex++;
+			
+			rad += FMath.PI * 2.0f / 10 / 2.0f * 0.4f;
+			spokePositions[firstVertex*3 + 0] = spokeCentX + outerRadius * FMath.Sin(rad);
+			spokePositions[firstVertex*3 + 1] = spokeCentY - outerRadius * FMath.Cos(rad);
+			spokePositions[firstVertex*3 + 2] = -5000.0f;
+			spokeColors[firstVertex*4 + 0] = colR;
+			spokeColors[firstVertex*4 + 1] = colG;
+			spokeColors[firstVertex*4 + 2] = colB;
+			spokeColors[firstVertex*4 + 3] = (byte)( 140 );
+			firstVertex++;
+			
+			rad += FMath.PI * 2.0f / 10 / 2.0f * 0.1f;
+			spokePositions[firstVertex*3 + 0] = spokeCentX + outerRadius * FMath.Sin(rad);
+			spokePositions[firstVertex*3 + 1] = spokeCentY - outerRadius * FMath.Cos(rad);
+			spokePositions[firstVertex*3 + 2] = -5000.0f;
+			spokeColors[firstVertex*4 + 0] = colR;
+			spokeColors[firstVertex*4 + 1] = colG;
+			spokeColors[firstVertex*4 + 2] = colB;
+			spokeColors[firstVertex*4 + 3] = 0;
+		}
+		
+		
+		spokeVertices.SetVertices(0, spokePositions);
+		spokeVertices.SetVertices(2, spokeColors);
+		
+		spokeVertices.SetIndices(indices);
+		
+		CLshaderManager.selectShader(CLshaderManager.e_shaderNum.SHADERNUM_UNTEXTURED_VTXCOLORED);
+		CLshaderManager.setMVPmatrix(CLgame2instance.game2OrthoCamera.getMatrix());
 
-    private void tickTermsOfService()
-    {
-        this.tickScrollView();
-    }
+		CLgl.enableBlend(true);
+		CLgl.blendFunc(BlendFuncFactor.SrcAlpha, BlendFuncFactor.OneMinusSrcAlpha);
+		
+		CLglobals.graphics.SetVertexBuffer(0, spokeVertices);
+		
+		CLglobals.graphics.DrawArrays(DrawMode.Triangles, 0, numIndices);
+	}
+	
+	public void render()
+	{
+		renderStripes();
+		
+		switch (frontEndPage)
+		{
+			case e_frontEndPage.FRONTENDPAGE_MAIN:
+				renderFrontEnd();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
+				renderLevelSelect();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_OPTIONS:
+				renderOptions();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PROFILE:
+				renderProfile();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_CREDITS:
+				renderCredits();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
+				renderTermsOfService();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
+				renderPrivacyPolicy();
+				break;
+			case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
+				renderAchievements();
+				break;
+		}
+	}
+	
+	////////////////// FrontEnd /////////////////
 
-    private void endTermsOfService()
-    {
-        CLuiManager.removeElement(this.tosBackButton);
-        this.tosBackButton.free();
-        this.tosBackButton = null;
-        for (int i = 0; i < 20; i++)
-        {
-            this.tosPolyBuffers[i] = null;
-        }
-        this.tosPolyBuffers = null;
-    }
+	void startFrontEnd()
+	{
+		float screenW = CLglobals.getScreenWidth_gl();
+		float screenH = CLglobals.getScreenHeight_gl();
+		float midX = screenW / 2.0f;
+		
+		string textureName = "g2_misc1";
+		float textureWidth = 2048.0f;
+		float textureHeight = 2048.0f;
+		
+		int i;
+		
+		logoPolyBuffer = new CLpolyBuffer_pos3fst2f(80, 120, twistPilotLogoTexID);
+		for (i=0; i<10; i++)
+		{
+			letterPhase[i] = ((i&1) != 0) ? (float)System.Math.PI : 0.0f;
+			letterPhaseDelta[i] = 2.0f * (float)System.Math.PI;
+			letterSpinning[i] = 0;
+		}
+		
+		startLabel = new CLuiFancyText();
+		startLabel.setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
+		startLabel.setHandlePos(midX, screenH*0.68f);
+		startLabel.setSize(screenW, 100.0f);
+		if (CLgame2strings.languageIsEnglish())
+		{
+			startLabel.setText(CLfontManager.font6, CLgame2strings.getString(e_stringNum.STRING_FE_TOUCH_ANYWHERE), 0xffffffff, CLmathUtil.mapRange_clamp(screenH, 480, 800, 60.0f, 80.0f));
+			startLabel.getFancyTextInstance().startMovement(e_movementType.MOVEMENTTYPE_WAVE_LEFT_TO_RIGHT, 0.0f, e_movementType.MOVEMENTTYPE_NONE);
+		}
+		else
+		{
+			float fontSize;
+			if( (CLgame2strings.getLanguage() == e_language.LANGUAGE_ITALIAN) || (CLgame2strings.getLanguage() == e_language.LANGUAGE_SPANISH) )
+			{
+				fontSize = 36.0f;
+			}
+			else
+			{
+				fontSize = CLmathUtil.mapRange_clamp(screenH, 480, 800, 36.0f, 48.0f);
+			}
+			startLabel.setText(CLfontManager.getFont1(fontSize), CLgame2strings.getString(e_stringNum.STRING_FE_TOUCH_ANYWHERE), CLgame2instance.game2saveData.getFrontEndTextColour(), fontSize);
+			startLabel.getFancyTextInstance().startMovement(e_movementType.MOVEMENTTYPE_NONE, 0.0f, e_movementType.MOVEMENTTYPE_NONE);
+		}
+		CLuiManager.addElement(startLabel);
+		
+		copyrightLabel = new CLuiText();
+		copyrightLabel.setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
+		copyrightLabel.setHandlePos(midX, screenH - 30);
+		copyrightLabel.setSize(screenW, 100.0f);
+		copyrightLabel.setColor(CLgame2instance.game2saveData.getFrontEndTextColour());
+		float copyrightFontSize = ((CLglobals.getScreenWidth_pixels() == 320) ? 25 : 18);
+		copyrightLabel.setText(CLfontManager.getFont1(copyrightFontSize), CLgame2strings.getString(e_stringNum.STRING_FE_COPYRIGHT), copyrightFontSize);
+		CLuiManager.addElement(copyrightLabel);
+		
+		float leftX = screenW*0.3f;
+		float midX2 = screenW*0.5f;
+		float rightX = screenW*0.7f;
+		
+		// Level select
+		levelSelectButton = new CLuiButton();
+		levelSelectButton.setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
+		levelSelectButton.setHandlePos(leftX, screenH*0.82f);
+		levelSelectButton.setSize(FMath.Min(100, screenH/6.4f), FMath.Min(100, screenH/6.4f));
+		levelSelectButton.setUpTexture(textureName, 200.0f/textureWidth, 1446.0f/textureHeight, 400.0f/textureWidth, 1646.0f/textureHeight);
+		levelSelectButton.setDownTexture(textureName, 200.0f/textureWidth, 1244.0f/textureHeight, 400.0f/textureWidth, 1444.0f/textureHeight);
+		levelSelectButton.addAction(new uiButtonAction(levelSelectButtonPressed));
+		CLuiManager.addElement(levelSelectButton);
+		
+		// Achievements
+		achievementsButton = new CLuiButton();
+		achievementsButton.setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
+		achievementsButton.setHandlePos(midX2, screenH*0.82f);
+		achievementsButton.setSize(FMath.Min(100, screenH/6.4f), FMath.Min(100, screenH/6.4f));
+		achievementsButton.setUpTexture(textureName, 1600.0f/textureWidth, 1446.0f/textureHeight, 1800.0f/textureWidth, 1646.0f/textureHeight);
+		achievementsButton.setDownTexture(textureName, 1800.0f/textureWidth, 1446.0f/textureHeight, 2000.0f/textureWidth, 1646.0f/textureHeight);
+		achievementsButton.addAction(new uiButtonAction(achievementsButtonPressed));
+		CLuiManager.addElement(achievementsButton);
+		
+		// Options
+		optionsButton = new CLuiButton();
+		optionsButton.setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
+		optionsButton.setHandlePos(rightX, screenH*0.82f);
+		optionsButton.setSize(FMath.Min(100, screenH/6.4f), FMath.Min(100, screenH/6.4f));
+		optionsButton.setUpTexture(textureName, 1000.0f/textureWidth, 1848.0f/textureHeight, 1200.0f/textureWidth, 2048.0f/textureHeight);
+		optionsButton.setDownTexture(textureName, 1000.0f/textureWidth, 1648.0f/textureHeight, 1200.0f/textureWidth, 1848.0f/textureHeight);
+		optionsButton.addAction(new uiButtonAction(optionsButtonPressed));
+		CLuiManager.addElement(optionsButton);
+		
+		disableGameCenterButtons();
+		
+		if (!playedOnce)
+		{
+			CLaudioManager.playSound(e_soundNum.SOUND_G2_TWISTPILOT_LOGO, 0.0f);
+			playedOnce = true;
+		}
+	}
+	
+	void endFrontEnd()
+	{
+		CLuiManager.removeElement(startLabel);
+		startLabel.free();
+		startLabel = null;
+		
+		CLuiManager.removeElement(copyrightLabel);
+		copyrightLabel.free();
+		copyrightLabel = null;
+		
+		CLuiManager.removeElement(levelSelectButton);
+		levelSelectButton.free();
+		levelSelectButton = null;
+		
+		CLuiManager.removeElement(optionsButton);
+		optionsButton.free();
+		optionsButton = null;
+		
+		CLuiManager.removeElement(achievementsButton);
+		achievementsButton.free();
+		achievementsButton = null;
+		
+		if (logoPolyBuffer != null)
+			logoPolyBuffer = null;
+	}
+	
+	void tickFrontEnd()
+	{
+		float eventAge = 0.65f;
+		if ((age - CLglobals.getDeltaTotalTime()) < (eventAge) && (age >= eventAge))
+			CLgame2instance.game2OrthoCamera.beginShake(2.0f, 24.0f, 12.0f, 15.0f, 3.0f);
+		
+		disableGameCenterButtons();
+	}
+	
+	void renderFrontEnd()
+	{
+		float screenW = CLglobals.getScreenWidth_gl();
+		float screenH = CLglobals.getScreenHeight_gl();
+		float centX = screenW / 2.0f;
+		float centY = screenH / 2.0f;
+		
+		float screenAdjust = CLglobals.getScreenHeight_gl() * 0.31f;
+		float logoX = centX, logoY = screenAdjust - 0.0f;
+		float scale = CLmathUtil.mapRange_noclamp(CLglobals.getScreenHeight_gl(), 480.0f, 800.0f, 0.65f, 1.0f);
+		float scaleTwistX, scaleTwistY, scalePilotX, scalePilotY;
+		
+		// Scale first part of logo
+		if (age < 0.7f)
+			scaleTwistX = scale*CLmathUtil.mapRange_clamp(FMath.Cos(CLmathUtil.mapRange_clamp(age, 0.0f, 0.7f, FMath.PI/2.0f, FMath.PI)), -1.0f, 0.0f, 0.6f, 5.0f);
+		else
+			scaleTwistX = scale*CLmathUtil.mapRange_clamp(FMath.Cos(CLmathUtil.mapRange_clamp(age, 0.7f, 1.0f, FMath.PI, FMath.PI*3.0f/2.0f)), -1.0f, 0.0f, 0.6f, 1.0f);
+		
+		scaleTwistY = scale*CLmathUtil.mapRange_clamp(FMath.Sin(CLmathUtil.mapRange_clamp(age, 0.7f, 1.2f, 0.0f, FMath.PI/2.0f)), 0.0f, 1.0f, 0.0f, 1.0f);
+		scalePilotY = scale*CLmathUtil.mapRange_clamp(FMath.Sin(CLmathUtil.mapRange_clamp(age, 0.7f, 1.15f, 0.0f, FMath.PI/2.0f)), 0.0f, 1.0f, 0.0f, 1.0f);
+		scalePilotX = scaleTwistY;
 
-    private void renderTermsOfService()
-    {
-        Sce.PlayStation.Core.Matrix4 zero = Sce.PlayStation.Core.Matrix4.Zero;
-        zero += CLgame2instance.game2OrthoCamera.getMatrix();
-        zero *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
-        for (int i = 0; i < 20; i++)
-        {
-            this.tosPolyBuffers[i].render(zero);
-        }
-    }
+		// First part of logo
+		float[] twistLetter	= {0.631835938f, 0.211914063f, 0.7734375f, 0.446289063f};
+		float[] wisLetter	= {0.783203125f, 0.211914063f, 0.977539063f, 0.384277344f};
+		float[] tLetter1	= {0.46875f, 0.474609375f, 0.591796875f, 0.6767578125f};
+		float[] iLetter		= {0.591796875f, 0.474609375f, 0.731445313f, 0.651855469f};
+		float[] sLetter		= {0.731445313f, 0.474609375f, 0.854492188f, 0.6767578125f};
 
-    private void tosBackButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        this.endPage();
-        this.startPage(e_frontEndPage.FRONTENDPAGE_OPTIONS);
-    }
+		// Second part of logo
+		float[] pLetter		= {0.46875f, 0.0f, 0.631835938f, 0.256347656f};
+		float[] iLetter2	= {0.631835938f, 0.0f, 0.73046875f, 0.187011719f};
+		float[] lLetter		= {0.73046875f, 0.0f, 0.849609375f, 0.211914063f};
+		float[] oLetter		= {0.594238281f, 0.6767578125f, 0.749023438f, 0.837402344f};
+		float[] tLetter2	= {0.46875f, 0.256347656f, 0.605468750f, 0.4746093750f};
+		float[] wLetter		= {0.854492188f, 0.474609375f, 0.925292969f, 0.625488281f};
+		float[] aLetter		= {0.46875f, 0.6767578125f, 0.516601563f, 0.795898438f};
 
-    private void startPrivacyPolicy()
-    {
-        float screenHeight_gl = CLglobals.getScreenHeight_gl();
-        string texName_UI = "g2_misc1";
-        this.ppBackButton = new CLuiButton();
-        this.ppBackButton.setHandle(CLuiElement.e_handleX.HANDLE_X_LEFT, CLuiElement.e_handleY.HANDLE_Y_TOP);
-        this.ppBackButton.setHandlePos(10f, 10f);
-        this.ppBackButton.setSize(Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f), Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f));
-        this.ppBackButton.setUpTexture(texName_UI, 0.29296875f, 0.90234375f, 0.390625f, 1f);
-        this.ppBackButton.setDownTexture(texName_UI, 0.29296875f, 0.8046875f, 0.390625f, 0.90234375f);
-        this.ppBackButton.addAction(new uiButtonAction(this.ppBackButtonPressed));
-        CLuiManager.addElement(this.ppBackButton);
-        this.startScrollView();
-        float num2 = 0f;
-        for (int i = 0; i < this.ppParagraphs.Length; i++)
-        {
-            if (this.ppParagraphs[i].fontSize > num2)
-            {
-                num2 = this.ppParagraphs[i].fontSize;
-            }
-        }
-        this.ppPolyBuffers = new CLpolyBuffer_pos3fst2fcol4ub[10];
-        for (int j = 0; j < 10; j++)
-        {
-            this.ppPolyBuffers[j] = new CLpolyBuffer_pos3fst2fcol4ub(9600, 14400, CLfontManager.getFont1(num2).getTexID());
-        }
-        float num3 = 0f;
-        float num4 = 0f;
-        int num5 = 0;
-        float num6 = 30f;
-        float num7 = this.ppBackButton.getRight() + 10f;
-        float num8 = num7;
-        float num9 = CLglobals.getScreenWidth_gl() - num8 * 2f;
-        float num10 = 0f;
-        float num11 = 0f;
-        for (int k = 0; k < this.ppParagraphs.Length; k++)
-        {
-            float num12 = this.ppParagraphs[k].indentX;
-            float num13 = num9 - num12;
-            float fontSize = this.ppParagraphs[k].fontSize;
-            int size;
-            string text;
-            CLfontManager.getFont1(fontSize).formatText(this.ppParagraphs[k].str, fontSize, out text, num13, out num10, out num11, out size);
-            num8 = num7 + num12;
-            num3 += num11 + 20f;
-            num4 += num11 + 20f;
-            CLfontManager.getFont1(fontSize).addUnformattedTextToPolyBuffer(this.ppPolyBuffers[num5], text, fontSize, num8, num6, CLgame2instance.game2saveData.getFrontEndTextColour(), num13, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
-            num6 += num11 + 20f;
-            if (num4 >= screenHeight_gl)
-            {
-                num4 = 0f;
-                if (num5 < 9)
-                {
-                    num5++;
-                }
-                else
-                {
-                    System.Console.WriteLine("Warning: privacy policy page tried to exceed ppMaxPolyBuffers");
-                }
-            }
-        }
-        for (int l = 0; l < 10; l++)
-        {
-            this.ppPolyBuffers[l].prepareForRender();
-        }
-        this.scrollViewHeight = num3 + 60f - screenHeight_gl - 20f;
-    }
+		int i;
+		for (i = 0; i < 10; i++)
+		{
+			// increment letter phase
+			letterPhase[i] += letterPhaseDelta[i] * CLglobals.getDeltaTotalTime();
+			
+			if (letterSpinning[i] != 0)	// Currently spinning...
+			{
+				if (letterPhase[i] > 3.0f*System.Math.PI/2.0f)
+				{
+					letterSpinning[i] = 0;
+					letterPhase[i] -= (float)System.Math.PI;
+					letterPhaseDelta[i] = CLmathUtil.mapRange_clamp(CLglobals.randomFloat(), 0.0f, 1.0f, 3.0f * (float)System.Math.PI/2.0f, (2.0f* (float)System.Math.PI));
+				}
+			}
+			else					// Currently stationary
+			{
+				// If we pass a certain point in the phase, randomly change the angular velocity of the letter
+				if (letterPhase[i] > 3.0f*System.Math.PI/2.0f)
+				{
+					if ((CLglobals.randomInt() & 7) == 0)
+						letterSpinning[i] = ((CLglobals.randomInt() & 3) == 0) ? 2 : 1;
+					
+					letterPhase[i] -= 2.0f* (float)System.Math.PI;
+					letterPhaseDelta[i] = CLmathUtil.mapRange_clamp(CLglobals.randomFloat(), 0.0f, 1.0f, 3.0f * (float)System.Math.PI/2.0f, (2.0f* (float)System.Math.PI));
+				}
+			}
 
-    private void tickPrivacyPolicy()
-    {
-        this.tickScrollView();
-    }
+			// Calc angle
+			if (letterSpinning[i] == 0)
+				angleRad[i] = CLmathUtil.mapRange_clamp(FMath.Sin(letterPhase[i]), -1.0f, 1.0f, -0.15f, 0.15f);
+			else
+				angleRad[i] = CLmathUtil.mapRange_clamp(FMath.Sin( CLmathUtil.mapRange_clamp(letterPhase[i], -FMath.PI/2.0f, 3.0f*FMath.PI/2.0f, -FMath.PI/2.0f, FMath.PI/2.0f) ), -1.0f, 1.0f, -0.15f, 0.15f + letterSpinning[i] * 2.0f * (float)System.Math.PI);
+		}
 
-    private void endPrivacyPolicy()
-    {
-        CLuiManager.removeElement(this.ppBackButton);
-        this.ppBackButton.free();
-        this.ppBackButton = null;
-        for (int i = 0; i < 10; i++)
-        {
-            this.ppPolyBuffers[i] = null;
-        }
-        this.ppPolyBuffers = null;
-    }
+		logoPolyBuffer.reset();
+		float s;
+		float[] uv;
+		if (age >= 0.9f)
+		{
+			float posX, posY, w, h;
+			
+			// Pilot letters which coming in on edges of screen
+			s = scalePilotX;
+			uv = wLetter;
+			posX = logoX - 270.0f * s;
+			posY = logoY + 170.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w * 0.8f, h * 0.8f, FMath.PI/2.0f - 0.5f, uv[0], uv[1], uv[2], uv[3]);
+			
+			s = scalePilotX;
+			uv = aLetter;
+			posX = logoX - 280.0f * s;
+			posY = logoY + 30.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, -FMath.PI/2.0f, uv[0], uv[1], uv[2], uv[3]);
+			
+			
+			s = scalePilotY;
+			uv = wLetter;
+			posX = logoX - 270.0f * s;
+			posY = logoY - 120.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w * 0.8f, h * 0.8f, FMath.PI/2.0f + 0.5f, uv[0], uv[1], uv[2], uv[3]);
+			
+			s = scalePilotY;
+			uv = aLetter;
+			posX = logoX - 70.0f * s;
+			posY = logoY - 180.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, 0.3f, uv[0], uv[1], uv[2], uv[3]);
+			
+			s = scalePilotX;
+			uv = wLetter;
+			posX = logoX + 120.0f * s;
+			posY = logoY - 160.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w * 0.8f, h * 0.8f, FMath.PI - 0.1f, uv[0], uv[1], uv[2], uv[3]);
+			
+			s = scalePilotX;
+			uv = aLetter;
+			posX = logoX + 280.0f * s;
+			posY = logoY - 130.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, FMath.PI/2.0f - 0.5f, uv[0], uv[1], uv[2], uv[3]);
 
-    private void renderPrivacyPolicy()
-    {
-        Sce.PlayStation.Core.Matrix4 zero = Sce.PlayStation.Core.Matrix4.Zero;
-        zero += CLgame2instance.game2OrthoCamera.getMatrix();
-        zero *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
-        for (int i = 0; i < 10; i++)
-        {
-            this.ppPolyBuffers[i].render(zero);
-        }
-    }
+			
+			s = scalePilotY;
+			uv = wLetter;
+			posX = logoX + 260.0f * s;
+			posY = logoY + 30.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, -FMath.PI/2.0f , uv[0], uv[1], uv[2], uv[3]);
+			
+			s = scalePilotY;
+			uv = aLetter;
+			posX = logoX + 240.0f * s;
+			posY = logoY + 180.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, FMath.PI/2.0f + 0.6f, uv[0], uv[1], uv[2], uv[3]);
 
-    private void ppBackButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        this.endPage();
-        this.startPage(e_frontEndPage.FRONTENDPAGE_OPTIONS);
-    }
+			
+			s = scalePilotX;
+			uv = wLetter;
+			posX = logoX + 90.0f * s;
+			posY = logoY + 180.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, -0.2f, uv[0], uv[1], uv[2], uv[3]);
+			
+			s = scalePilotY;
+			uv = aLetter;
+			posX = logoX - 90.0f * s;
+			posY = logoY + 180.0f * s;
+			w = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+			h = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+			CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX - w/2, posY - h/2, w, h, FMath.PI + 0.4f, uv[0], uv[1], uv[2], uv[3]);
+		}
+		
+		float posX2, posY2, w2, h2;
+		
+		// Twist letters
+		s = scaleTwistX;
+		uv = wisLetter;
+		posX2 = logoX - 80.0f * s;
+		posY2 = logoY - 80.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[1], uv[0], uv[1], uv[2], uv[3]);
 
-    private void startAchievements()
-    {
-        string texName_UI = "g2_misc1";
-        float x = CLglobals.getScreenWidth_gl() * 0.5f;
-        float screenWidth_gl = CLglobals.getScreenWidth_gl();
-        float screenHeight_gl = CLglobals.getScreenHeight_gl();
-        this.achievementsTitleLabel = new CLuiFancyText();
-        this.achievementsTitleLabel.setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_TOP);
-        this.achievementsTitleLabel.setHandlePos(x, 20f);
-        this.achievementsTitleLabel.setSize(CLglobals.getScreenWidth_gl(), 120f);
-        if (CLgame2strings.languageIsEnglish())
-        {
-            this.achievementsTitleLabel.setText(CLfontManager.font6, CLgame2strings.getString(e_stringNum.STRING_FE_ACHIEVEMENTS), 4294967295u, 83f);
-            this.achievementsTitleLabel.getFancyTextInstance().startMovement(e_movementType.MOVEMENTTYPE_WIGGLE, 0f, e_movementType.MOVEMENTTYPE_NONE);
-        }
-        else
-        {
-            this.achievementsTitleLabel.setText(CLfontManager.getFont1(getPageTitleFontSize()), CLgame2strings.getString(e_stringNum.STRING_FE_ACHIEVEMENTS), getPageTitleFontColour(), getPageTitleFontSize());
-            this.achievementsTitleLabel.getFancyTextInstance().startMovement(e_movementType.MOVEMENTTYPE_NONE, 0f, e_movementType.MOVEMENTTYPE_NONE);
-        }
-        CLuiManager.addElement(this.achievementsTitleLabel);
-        this.achievementsBackButton = new CLuiButton();
-        this.achievementsBackButton.setHandle(CLuiElement.e_handleX.HANDLE_X_LEFT, CLuiElement.e_handleY.HANDLE_Y_TOP);
-        this.achievementsBackButton.setHandlePos(10f, 10f);
-        this.achievementsBackButton.setSize(Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f), Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f));
-        this.achievementsBackButton.setUpTexture(texName_UI, 0.29296875f, 0.90234375f, 0.390625f, 1f);
-        this.achievementsBackButton.setDownTexture(texName_UI, 0.29296875f, 0.8046875f, 0.390625f, 0.90234375f);
-        this.achievementsBackButton.addAction(new uiButtonAction(this.achievementsBackButtonPressed));
-        CLuiManager.addElement(this.achievementsBackButton);
-        this.achievementsStatsButton = new CLuiButton();
-        this.achievementsStatsButton.setHandle(CLuiElement.e_handleX.HANDLE_X_RIGHT, CLuiElement.e_handleY.HANDLE_Y_TOP);
-        this.achievementsStatsButton.setHandlePos(screenWidth_gl - 10f, 10f);
-        this.achievementsStatsButton.setSize(Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f), Sce.PlayStation.Core.FMath.Min(100f, screenHeight_gl / 6.4f));
-        this.achievementsStatsButton.setUpTexture(texName_UI, 0.390625f, 0.90234375f, 0.48828125f, 1f);
-        this.achievementsStatsButton.setDownTexture(texName_UI, 0.390625f, 0.8046875f, 0.48828125f, 0.90234375f);
-        this.achievementsStatsButton.addAction(new uiButtonAction(this.achievementsStatsButtonPressed));
-        CLuiManager.addElement(this.achievementsStatsButton);
-        this.achievementTextureID = CLtextureManager.loadAndRetainTexture("g2_front_end", CLfileManager.e_fileType.FILETYPE_TEXTURE_PNG, Texture.e_textureType.TEXTURETYPE_ALPHA, true, false);
-        this.achievementIconsPolyBuffer = new CLpolyBuffer_pos3fst2fcol4ub(200, 300, this.achievementTextureID);
-        this.achievementsFont = CLfontManager.getFont1(34f);
-        this.achievementsPolyBuffer = new CLpolyBuffer_pos3fst2fcol4ub(8000, 8000, this.achievementsFont.getTexID());
-        this.startScrollView();
-        int num = 0;
-        for (int i = 0; i < CLgame2FrontEnd.achievementDefs.Length; i++)
-        {
-            CLgame2FrontEnd.achievementDef achievementDef = CLgame2FrontEnd.achievementDefs[i];
-            if ((!achievementDef.platinum || CLgame2instance.game2saveData.getTotalPlatinums() > 0) && achievementDef.chapterAvailable < 3 && achievementDef.achID != e_achievementID.ACHIEVEMENT_ID_RETAILTHERAPY)
-            {
-                num++;
-            }
-            float num2 = screenWidth_gl * 0.15f;
-            float num3;
-            float num5;
-            int num4;
-            this.achievementsFont.formatText(CLgame2strings.getString(achievementDef.descriptionStringNum), 26f, out achievementDef.formattedDescriptionString, screenWidth_gl - num2 - 80f - 20f, out num3, out num5, out num4);
-        }
-        this.scrollViewHeight = (float)num * 120f + 120f - screenHeight_gl;
-    }
+		s = scaleTwistX;
+		uv = iLetter;
+		posX2 = logoX + 100.0f * s;
+		posY2 = logoY - 80.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[3], uv[0], uv[1], uv[2], uv[3]);
 
-    private void tickAchievements()
-    {
-        this.tickScrollView();
-        this.achievementsPolyBuffer.reset();
-        this.achievementIconsPolyBuffer.reset();
-        int num = CLgame2FrontEnd.achievementDefs.Length;
-        float num2 = 180f;
-        float screenWidth_gl = CLglobals.getScreenWidth_gl();
-        for (int i = 0; i < num; i++)
-        {
-            CLgame2FrontEnd.achievementDef achievementDef = CLgame2FrontEnd.achievementDefs[i];
-            if ((!achievementDef.platinum || CLgame2instance.game2saveData.getTotalPlatinums() > 0) && achievementDef.chapterAvailable < 3 && achievementDef.achID != e_achievementID.ACHIEVEMENT_ID_RETAILTHERAPY)
-            {
-                bool achievementEarned = CLgame2instance.game2saveData.getAchievementEarned(achievementDef.achID);
-                float num3 = screenWidth_gl * 0.15f;
-                float num4 = num3 - 40f;
-                float num5 = num2 - 45f;
-                float num6 = num4 + 80f;
-                float num7 = num5 + 80f;
-                uint num8 = 255u;
-                uint num9 = CLgame2instance.game2saveData.getFrontEndTextColour() & 4294967040u;
-                if (num2 + this.scrollViewOffsetY < 180f)
-                {
-                    num8 = (uint)CLmathUtil.mapRange_clamp(num2 + this.scrollViewOffsetY, this.achievementsTitleLabel.getMidY(), this.achievementsTitleLabel.getBottom(), 0f, 255f);
-                }
-                this.achievementsFont.addUnformattedTextToPolyBuffer(this.achievementsPolyBuffer, CLgame2strings.getString(achievementDef.titleStringNum), 34f, num3 + 80f, num2 - 25f, num9 | num8, screenWidth_gl, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.MIDJUSTIFIED);
-                this.achievementsFont.addUnformattedTextToPolyBuffer(this.achievementsPolyBuffer, achievementDef.formattedDescriptionString, 26f, num3 + 80f, num2 - 2f, num9 | num8, screenWidth_gl - num3 - 80f - 20f, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
-                if (!achievementEarned)
-                {
-                    num8 = System.Math.Min(128u, num8);
-                }
-                float num10 = achievementEarned ? (achievementDef.iconTextureX / 2048f) : 0f;
-                float num11 = achievementEarned ? (achievementDef.iconTextureY / 2048f) : 0f;
-                float num12 = achievementEarned ? ((achievementDef.iconTextureX + 160f) / 2048f) : 0.078125f;
-                float num13 = achievementEarned ? ((achievementDef.iconTextureY + 160f) / 2048f) : 0.078125f;
-                this.achievementIconsPolyBuffer.addQuad(num4, num5, num6, num7, num10, num11, num12, num13, 4294967040u | num8);
-                this.achievementIconsPolyBuffer.addQuad(num3 - 64f, num2 - 64f, num3 + 64f, num2 + 64f, 0.3125f, 0.3125f, 0.4375f, 0.4375f, 4294967040u | num8);
-                num2 += 120f;
-            }
-        }
-        this.achievementIconsPolyBuffer.prepareForRender();
-        this.achievementsPolyBuffer.prepareForRender();
-    }
+		s = scaleTwistX;
+		uv = twistLetter;
+		posX2 = logoX - 200.0f * s;
+		posY2 = logoY - 100.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[0], uv[0], uv[1], uv[2], uv[3]);
 
-    private void renderAchievements()
-    {
-        Sce.PlayStation.Core.Matrix4 zero = Sce.PlayStation.Core.Matrix4.Zero;
-        zero += CLgame2instance.game2OrthoCamera.getMatrix();
-        zero *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
-        this.achievementIconsPolyBuffer.render(zero);
-        this.achievementsPolyBuffer.render(zero);
-    }
+		s = scaleTwistX;
+		uv = tLetter1;
+		posX2 = logoX + 40.0f * s;
+		posY2 = logoY - 80.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[2], uv[0], uv[1], uv[2], uv[3]);
 
-    private void endAchievements()
-    {
-        CLuiManager.removeElement(this.achievementsTitleLabel);
-        this.achievementsTitleLabel.free();
-        this.achievementsTitleLabel = null;
-        CLuiManager.removeElement(this.achievementsBackButton);
-        this.achievementsBackButton.free();
-        this.achievementsBackButton = null;
-        CLuiManager.removeElement(this.achievementsStatsButton);
-        this.achievementsStatsButton.free();
-        this.achievementsStatsButton = null;
-        CLtextureManager.releaseTexture(this.achievementTextureID);
-        this.achievementTextureID = 0;
-        this.achievementsPolyBuffer = null;
-        this.achievementIconsPolyBuffer = null;
-    }
+		s = scaleTwistX;
+		uv = sLetter;
+		posX2 = logoX + 190.0f * s;
+		posY2 = logoY - 80.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[4], uv[0], uv[1], uv[2], uv[3]);
 
-    private void achievementsBackButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        this.endPage();
-        this.startPage(this.achievementsPreviousMenu);
-    }
+		s = scaleTwistX;
+		uv = iLetter2;
+		posX2 = logoX - 80.0f * s;
+		posY2 = logoY + 110.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[6], uv[0], uv[1], uv[2], uv[3]);
 
-    private void achievementsStatsButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        this.endPage();
-        this.startPage(e_frontEndPage.FRONTENDPAGE_PROFILE);
-    }
+		s = scaleTwistX;
+		uv = lLetter;
+		posX2 = logoX - 10.0f * s;
+		posY2 = logoY + 80.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[7], uv[0], uv[1], uv[2], uv[3]);
 
-    private void startScrollView()
-    {
-        this.scrollViewOffsetY = 0f;
-        this.scrollViewTargetOffsetY = 0f;
-        this.moving = false;
-        this.scrollViewHeight = 0f;
-    }
+		s = scaleTwistX;
+		uv = oLetter;
+		posX2 = logoX + 70.0f * s;
+		posY2 = logoY + 100.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[8], uv[0], uv[1], uv[2], uv[3]);
 
-    private void tickScrollView()
-    {
-        float deltaTotalTime = CLglobals.getDeltaTotalTime();
-        if (!this.moving && this.scrollViewOffsetY != this.scrollViewTargetOffsetY)
-        {
-            float num = this.scrollViewTargetOffsetY - this.scrollViewOffsetY;
-            float num2 = CLmathUtil.mapRange_clamp(Sce.PlayStation.Core.FMath.Abs(num), 0f, 100f, 15f * deltaTotalTime, 3f * deltaTotalTime);
-            if (Sce.PlayStation.Core.FMath.Abs(num) > 1f)
-            {
-                this.scrollViewOffsetY += num2 * num;
-                return;
-            }
-            this.scrollViewOffsetY = this.scrollViewTargetOffsetY;
-        }
-    }
+		s = scaleTwistX;
+		uv = tLetter2;
+		posX2 = logoX + 170.0f * s;
+		posY2 = logoY + 100.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[9], uv[0], uv[1], uv[2], uv[3]);
 
-    public void handleTouchBegan(float x, float y)
-    {
-        switch (this.frontEndPage)
-        {
-        case e_frontEndPage.FRONTENDPAGE_MAIN:
-            this.startGameButtonPressed();
-            return;
-        case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
-            this.multiPageMenuHandleTouchBegan(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_PROFILE:
-            this.scrollViewHandleTouchBegan(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_OPTIONS:
-        case e_frontEndPage.FRONTENDPAGE_CREDITS:
-            break;
-        case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
-        case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
-            this.scrollViewHandleTouchBegan(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
-            this.scrollViewHandleTouchBegan(x, y);
-            break;
-        default:
-            return;
-        }
-    }
+		s = scaleTwistX;
+		uv = pLetter;
+		posX2 = logoX - 170.0f * s;
+		posY2 = logoY + 100.0f * s;
+		w2 = (uv[2] - uv[0]) * 2048.0f * 0.5f * s;
+		h2 = (uv[3] - uv[1]) * 2048.0f * 0.5f * s;
+		CLrenderFunctions.queueRotatedTextureRectangle(logoPolyBuffer, posX2 - w2/2, posY2 - h2/2, w2, h2, angleRad[5], uv[0], uv[1], uv[2], uv[3]);
 
-    public void handleTouchMoved(float x, float y)
-    {
-        switch (this.frontEndPage)
-        {
-        case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
-            this.multiPageMenuHandleTouchMoved(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_PROFILE:
-            this.scrollViewHandleTouchMoved(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_OPTIONS:
-        case e_frontEndPage.FRONTENDPAGE_CREDITS:
-            break;
-        case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
-        case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
-            this.scrollViewHandleTouchMoved(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
-            this.scrollViewHandleTouchMoved(x, y);
-            break;
-        default:
-            return;
-        }
-    }
+		
+		logoPolyBuffer.prepareForRender();
+		logoPolyBuffer.render(CLgame2instance.game2OrthoCamera.getMatrix());
+	}
+	
+	
+	void startGameButtonPressed()
+	{
+		CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0.0f);
+		
+		game2FrontEndDelegate.game2FrontEndStartButtonPressed();
+	}
 
-    private bool CGRectContainsPoint(float[] rect, float x, float y)
-    {
-        return x >= rect[0] && y >= rect[1] && x <= rect[2] && y <= rect[3];
-    }
+	void levelSelectButtonPressed()
+	{
+		CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0.0f);
+		
+		endPage();
+		startPage(e_frontEndPage.FRONTENDPAGE_LEVELSELECT);
+	}
 
-    public void handleTouchEnded(float x, float y)
-    {
-        switch (this.frontEndPage)
-        {
-        case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
-            float x2 = CLglobals.convertPixelsToGL(x);
-            float y2 = CLglobals.convertPixelsToGL(y);
-            if (this.loadHack)
-            {
-                return;
-            }
-            if (this.moving)
-            {
-                int num = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-                float num2 = this.pageToOffsetX(num);
-                float num3 = Sce.PlayStation.Core.FMath.Abs(num2 - this.currentOffset);
-                System.Console.WriteLine(this.thisTouchDist + " " + num3);
-                if (this.thisTouchDist < 75f && num3 < 40f && num < 3)
-                {
-                    float num4 = CLglobals.getScreenWidth_gl() / 2f;
-                    float num5 = num4 - this.levelSelect_totalWidth / 2f;
-                    this.moving = false;
-                    for (int i = 0; i < 3; i++)
-                    {
-                        for (int j = 0; j < 8; j++)
-                        {
-                            float num6 = num5 + (this.levelSelect_iconWidth + 0f) * (float)j;
-                            float num7 = this.levelSelect_startY + (this.levelSelect_iconHeight + 0f) * (float)i;
-                            int num8 = i * 8 + j;
-                            if (x2 > num6 - 0f && y2 > num7 - 0f && x2 < num6 + this.levelSelect_iconWidth + 0f && y2 < num7 + this.levelSelect_iconHeight + 0f)
-                            {
-                                System.Console.WriteLine(string.Concat(new object[]
-                                {
-                                    "Select chapter ",
-                                    num + 1,
-                                    " level (",
-                                    num8 + 1,
-                                    ")"
-                                }));
-                                if (this.isUnlocked(num, num8))
-                                {
-                                    CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-                                    this.loadHack = true;
-                                    this.game2FrontEndDelegate.game2FrontEndLevelSelectChosenChapter(num, num8);
-                                    this.loadHack = false;
-                                    return;
-                                }
-                            }
-                        }
-                    }
-                }
-                this.multiPageMenuHandleTouchEnded(x, y);
-                return;
-            }
-            return;
-        case e_frontEndPage.FRONTENDPAGE_OPTIONS:
-            break;
-        case e_frontEndPage.FRONTENDPAGE_PROFILE:
-            this.scrollViewHandleTouchEnded(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_CREDITS:
-            break;
-        case e_frontEndPage.FRONTENDPAGE_TERMSOFSERVICE:
-        case e_frontEndPage.FRONTENDPAGE_PRIVACYPOLICY:
-            this.scrollViewHandleTouchEnded(x, y);
-            return;
-        case e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS:
-            this.scrollViewHandleTouchEnded(x, y);
-            break;
-        default:
-            return;
-        }
-    }
+	void optionsButtonPressed()
+	{
+		CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0.0f);
+		
+		endPage();
+		startPage(e_frontEndPage.FRONTENDPAGE_OPTIONS);
+	}
 
-    public void handleTouchCancelled(float x, float y)
-    {
-        this.handleTouchEnded(x, y);
-    }
+	void achievementsButtonPressed()
+	{
+		CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0.0f);
+		
+		endPage();
+		startPage(e_frontEndPage.FRONTENDPAGE_ACHIEVEMENTS);
+		achievementsPreviousMenu = e_frontEndPage.FRONTENDPAGE_MAIN;
+	}
 
-    private void startMultiPageMenuWithNumPages(int num, int startPage)
-    {
-        this.currentOffset = (this.targetOffset = this.pageToOffsetX(startPage));
-        this.offsetChange = 0f;
-        this.moving = false;
-        this.numPages = num;
-    }
+	void storeButtonPressed()
+	{
+		CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0.0f);
+		
+		endPage();
+	}
 
-    private void tickMultiPageMenu()
-    {
-        float deltaTotalTime = CLglobals.getDeltaTotalTime();
-        float num = this.currentOffset;
-        if (!this.moving && this.currentOffset != this.targetOffset)
-        {
-            float num2 = this.targetOffset - this.currentOffset;
-            float num3 = CLmathUtil.mapRange_clamp(Sce.PlayStation.Core.FMath.Abs(num2), 0f, 100f, 15f * deltaTotalTime, 3f * deltaTotalTime);
-            if (Sce.PlayStation.Core.FMath.Abs(num2) > 1f)
-            {
-                this.currentOffset += num3 * 60f * CLglobals.getDeltaTotalTime() * num2;
-            }
-            else
-            {
-                this.currentOffset = this.targetOffset;
-            }
-        }
-        this.offsetChange = num - this.currentOffset;
-    }
+	void twitterButtonPressed()
+	{
+		CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0.0f);
+	}
+	
+	void disableGameCenterButtons()
+	{
+	}
+	
+	void enableGameCenterButtons()
+	{
+	}
+	
+	int offsetXtoClosestPage(float angleRad, int maxPages)
+	{
+		float screenW = CLglobals.getScreenWidth_gl();
+		int page = (int)((angleRad + screenW/2.0f) / screenW);
 
-    private void multiPageMenuPrevButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        int num = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-        this.targetOffset = this.pageToOffsetX((num > 0) ? (num - 1) : 0);
-    }
-
-    private void multiPageMenuNextButtonPressed()
-    {
-        CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        int num = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-        this.targetOffset = this.pageToOffsetX((num < this.numPages - 1) ? (num + 1) : (this.numPages - 1));
-    }
-
-    private void multiPageMenuHandleTouchBegan(float x, float y)
-    {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
-        this.moving = true;
-        this.thisTouchDist = 0f;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
-        this.lastDist[0] = this.lastDist[1] = this.lastDist[2] = this.lastDist[3] = 0f;
-    }
-
-    private void multiPageMenuHandleTouchMoved(float x, float y)
-    {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
-        float num3 = this.lastTouch_glX - num;
-        float num4 = this.lastTouch_glY - num2;
-        this.thisTouchDist += Sce.PlayStation.Core.FMath.Sqrt(num3 * num3 + num4 * num4);
-        if (this.currentOffset < 0f && num3 < 0f)
-        {
-            if (this.currentOffset > -200f)
-            {
-                num3 *= (200f + this.currentOffset) / 200f;
-            }
-            else
-            {
-                num3 = 0f;
-            }
-        }
-        if (this.moving)
-        {
-            int num5 = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-            System.Console.WriteLine("Current page is {0}", num5);
-            float num6 = this.pageToOffsetX(num5);
-            float num7 = Sce.PlayStation.Core.FMath.Abs(num6 - this.currentOffset);
-            if (this.thisTouchDist > 15f || num7 > 15f)
-            {
-                this.currentOffset += num3;
-            }
-        }
-        this.lastDist[3] = this.lastDist[2];
-        this.lastDist[2] = this.lastDist[1];
-        this.lastDist[1] = this.lastDist[0];
-        this.lastDist[0] = num3;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
-    }
-
-    private void multiPageMenuHandleTouchEnded(float x, float y)
-    {
-        float num = (this.lastDist[0] + this.lastDist[1] + this.lastDist[2] + this.lastDist[3]) / 4f;
-        float num2 = 1f;
-        int num3 = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-        if (this.moving)
-        {
-            int num4 = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-            float num5 = this.pageToOffsetX(num4);
-            float num6 = Sce.PlayStation.Core.FMath.Abs(num5 - this.currentOffset);
-            System.Console.WriteLine("{0} {1}", this.thisTouchDist, num6);
-            this.moving = false;
-            this.targetOffset = this.currentOffset;
-            if (num >= 0f)
-            {
-                while (num > 0f)
-                {
-                    this.targetOffset += num;
-                    num -= num2;
-                    int num7 = this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1);
-                    if (num7 != num3)
-                    {
-                        this.targetOffset = this.pageToOffsetX(num7);
-                        return;
-                    }
-                }
-            }
-            else
-            {
-                while (num < 0f)
-                {
-                    this.targetOffset += num;
-                    num += num2;
-                    int num8 = this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1);
-                    if (num8 != num3)
-                    {
-                        this.targetOffset = this.pageToOffsetX(num8);
-                        return;
-                    }
-                }
-            }
-            this.targetOffset = this.pageToOffsetX(this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1));
-        }
-    }
-
-    private void scrollViewHandleTouchBegan(float x, float y)
-    {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
-        this.moving = true;
-        this.thisTouchDist = 0f;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
-        this.lastDist[0] = this.lastDist[1] = this.lastDist[2] = this.lastDist[3] = 0f;
-    }
-
-    private void scrollViewHandleTouchMoved(float x, float y)
-    {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
-        float num3 = this.lastTouch_glX - num;
-        float num4 = this.lastTouch_glY - num2;
-        this.thisTouchDist += Sce.PlayStation.Core.FMath.Sqrt(num3 * num3 + num4 * num4);
-        if (this.scrollViewOffsetY < -this.scrollViewHeight)
-        {
-            if (num4 > 0f)
-            {
-                num4 *= (200f + (this.scrollViewHeight + this.scrollViewOffsetY)) / 200f;
-            }
-        }
-        else if (this.scrollViewOffsetY > 0f && num4 < 0f)
-        {
-            num4 *= (200f - this.scrollViewOffsetY) / 200f;
-        }
-        if (this.moving && this.thisTouchDist > 15f)
-        {
-            this.scrollViewOffsetY -= num4;
-        }
-        this.lastDist[3] = this.lastDist[2];
-        this.lastDist[2] = this.lastDist[1];
-        this.lastDist[1] = this.lastDist[0];
-        this.lastDist[0] = num4;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
-    }
-
-    private void scrollViewHandleTouchEnded(float x, float y)
-    {
-        float num = (this.lastDist[0] + this.lastDist[1] + this.lastDist[2] + this.lastDist[3]) / 4f;
-        float num2 = 1f;
-        if (this.moving)
-        {
-            this.moving = false;
-            this.scrollViewTargetOffsetY = this.scrollViewOffsetY;
-            if (num >= 0f)
-            {
-                while (num > 0f)
-                {
-                    this.scrollViewTargetOffsetY -= num;
-                    num -= num2;
-                }
-            }
-            else
-            {
-                while (num < 0f)
-                {
-                    this.scrollViewTargetOffsetY -= num;
-                    num += num2;
-                }
-            }
-        }
-        if (this.scrollViewTargetOffsetY < -this.scrollViewHeight)
-        {
-            this.scrollViewTargetOffsetY = -this.scrollViewHeight;
-            return;
-        }
-        if (this.scrollViewTargetOffsetY > 0f)
-        {
-            this.scrollViewTargetOffsetY = 0f;
-        }
-    }
+		page = System.Math.Max(0, page);
+		page = System.Math.Min(maxPages, page);
+		
+		return page;
+	}
+	
+	float pageToOffsetX(int page)
+	{
+		float screenW = CLglobals.getScreenWidth_gl();
+		return (((float)page) * screenW);
+	}
+	
+	static float getPageTitleFontSize()
+	{
+		if (CLgame2strings.languageIsEnglish())
+			return 95;
+		else
+			return CLmathUtil.mapRange_clamp(CLglobals.getScreenHeight_gl(), 480.0f, 800.0f, 60.0f, 95.0f);
+	}
+	
+	static uint getPageTitleFontColour()
+	{
+		if (CLgame2strings.languageIsEnglish())
+			return 0xffffffff;
+		else
+			return 0x7e00a8ff;
+	}
 }

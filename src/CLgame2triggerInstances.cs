@@ -1,6 +1,6 @@
 /* --------------------------------------------------------------------------
  *
- *      File            game2instance.cs
+ *      File            CLgame2triggerInstances.cs
  *      Description     Game 2 trigger instances
  *
  * ------------------------------------------------------------------------ */
