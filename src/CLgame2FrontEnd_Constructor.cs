@@ -1135,7 +1135,7 @@ public partial class CLgame2FrontEnd
 		{
 			VertexFormat.Float3,
 			VertexFormat.None,
-			VertexFormat.UByteN4
+			VertexFormat.UByte4N
 		});
 		this.spokePositions = new float[150];
 		this.spokeColors = new byte[200];

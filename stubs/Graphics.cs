@@ -13,7 +13,7 @@ namespace Sce.PlayStation.Core.Graphics
 	public enum EnableMode { Blend, DepthTest }
 	public enum BlendFuncMode { Add }
 	public enum BlendFuncFactor { Zero, One, SrcAlpha, OneMinusSrcAlpha, OneMinusDstColor }
-	public enum VertexFormat { None, Float2, Float3, UByte4N, UByteN4 }
+	public enum VertexFormat { None, Float2, Float3, UByte4N }
 
 	public struct BlendFunc
 	{
