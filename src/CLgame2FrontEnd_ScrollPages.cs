@@ -2,31 +2,31 @@ public partial class CLgame2FrontEnd
 {
     private void renderCredits()
     {
-        float x = CLglobals.getScreenWidth_gl();
-        float y = CLglobals.getScreenHeight_gl();
-        float x2 = x / 2f;
+        float screenWidth = CLglobals.getScreenWidth_gl();
+        float screenHeight = CLglobals.getScreenHeight_gl();
+        float screenMidX = screenWidth / 2f;
         for (int i = this.creditsLines.Length, j = 0; j < i; j++)
         {
             CLgame2FrontEnd.creditsLine credit = this.creditsLines[j];
-            float num = credit.y - this.creditsOffsetY;
-            if (num > -50f && num < y)
+            float lineY = credit.y - this.creditsOffsetY;
+            if (lineY > -50f && lineY < screenHeight)
             {
-                float x3;
+                float lineX;
                 switch (credit.horizontalJustification)
                 {
                 case e_horizontalJustification.CENTREJUSTIFIED:
-                    x3 = x2;
+                    lineX = screenMidX;
                     break;
                 case e_horizontalJustification.RIGHTJUSTIFIED:
-                    x3 = x2 + 360f;
+                    lineX = screenMidX + 360f;
                     break;
                 default:
-                    x3 = x2 - 360f;
+                    lineX = screenMidX - 360f;
                     break;
                 }
-                float num2;
-                float num3;
-                this.creditsFont.addFormattedTextToPolyBuffer(this.creditsPolyBuffer, CLgame2strings.getString(credit.stringNum), credit.textSize, x3, num, CLgame2instance.game2saveData.getFrontEndTextColour(), x, credit.horizontalJustification, e_verticalJustification.TOPJUSTIFIED, out num2, out num3);
+                float formattedWidth;
+                float formattedHeight;
+                this.creditsFont.addFormattedTextToPolyBuffer(this.creditsPolyBuffer, CLgame2strings.getString(credit.stringNum), credit.textSize, lineX, lineY, CLgame2instance.game2saveData.getFrontEndTextColour(), screenWidth, credit.horizontalJustification, e_verticalJustification.TOPJUSTIFIED, out formattedWidth, out formattedHeight);
             }
         }
         this.creditsPolyBuffer.prepareForRender();
@@ -53,47 +53,47 @@ public partial class CLgame2FrontEnd
         this.tosBackButton.addAction(new uiButtonAction(this.tosBackButtonPressed));
         CLuiManager.addElement(this.tosBackButton);
         this.startScrollView();
-        float num2 = 0f;
+        float maxFontSize = 0f;
         for (int i = 0; i < this.tosParagraphs.Length; i++)
         {
-            if (this.tosParagraphs[i].fontSize > num2)
+            if (this.tosParagraphs[i].fontSize > maxFontSize)
             {
-                num2 = this.tosParagraphs[i].fontSize;
+                maxFontSize = this.tosParagraphs[i].fontSize;
             }
         }
-        this.tosPolyBuffers = new CLpolyBuffer_pos3fst2fcol4ub[20];
-        for (int j = 0; j < 20; j++)
+        this.tosPolyBuffers = new CLpolyBuffer_pos3fst2fcol4ub[tosMaxPolyBuffers];
+        for (int j = 0; j < tosMaxPolyBuffers; j++)
         {
-            this.tosPolyBuffers[j] = new CLpolyBuffer_pos3fst2fcol4ub(9600, 14400, CLfontManager.getFont1(num2).getTexID());
+            this.tosPolyBuffers[j] = new CLpolyBuffer_pos3fst2fcol4ub(tosMaxVerts, tosMaxIndices, CLfontManager.getFont1(maxFontSize).getTexID());
         }
-        float num3 = 0f;
-        float num4 = 0f;
-        int num5 = 0;
-        float num6 = 30f;
-        float num7 = this.tosBackButton.getRight() + 10f;
-        float num8 = num7;
-        float num9 = CLglobals.getScreenWidth_gl() - num8 * 2f;
-        float num10 = 0f;
-        float num11 = 0f;
+        float totalHeight = 0f;
+        float bufferHeight = 0f;
+        int bufferNum = 0;
+        float textY = 30f;
+        float leftX = this.tosBackButton.getRight() + 10f;
+        float textX = leftX;
+        float textWidth = CLglobals.getScreenWidth_gl() - textX * 2f;
+        float formattedWidth = 0f;
+        float formattedHeight = 0f;
         for (int k = 0; k < this.tosParagraphs.Length; k++)
         {
-            float num12 = this.tosParagraphs[k].indentX;
-            float num13 = num9 - num12;
+            float indentX = this.tosParagraphs[k].indentX;
+            float paragraphWidth = textWidth - indentX;
             float fontSize = this.tosParagraphs[k].fontSize;
             int size;
             string text;
-            CLfontManager.getFont1(fontSize).formatText(this.tosParagraphs[k].str, fontSize, out text, num13, out num10, out num11, out size);
-            num8 = num7 + num12;
-            num3 += num11 + 20f;
-            num4 += num11 + 20f;
-            CLfontManager.getFont1(fontSize).addUnformattedTextToPolyBuffer(this.tosPolyBuffers[num5], text, fontSize, num8, num6, CLgame2instance.game2saveData.getFrontEndTextColour(), num13, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
-            num6 += num11 + 20f;
-            if (num4 >= screenHeight_gl)
+            CLfontManager.getFont1(fontSize).formatText(this.tosParagraphs[k].str, fontSize, out text, paragraphWidth, out formattedWidth, out formattedHeight, out size);
+            textX = leftX + indentX;
+            totalHeight += formattedHeight + 20f;
+            bufferHeight += formattedHeight + 20f;
+            CLfontManager.getFont1(fontSize).addUnformattedTextToPolyBuffer(this.tosPolyBuffers[bufferNum], text, fontSize, textX, textY, CLgame2instance.game2saveData.getFrontEndTextColour(), paragraphWidth, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
+            textY += formattedHeight + 20f;
+            if (bufferHeight >= screenHeight_gl)
             {
-                num4 = 0f;
-                if (num5 < 19)
+                bufferHeight = 0f;
+                if (bufferNum < tosMaxPolyBuffers - 1)
                 {
-                    num5++;
+                    bufferNum++;
                 }
                 else
                 {
@@ -101,11 +101,11 @@ public partial class CLgame2FrontEnd
                 }
             }
         }
-        for (int l = 0; l < 20; l++)
+        for (int l = 0; l < tosMaxPolyBuffers; l++)
         {
             this.tosPolyBuffers[l].prepareForRender();
         }
-        this.scrollViewHeight = num3 + 60f - screenHeight_gl - 20f;
+        this.scrollViewHeight = totalHeight + 60f - screenHeight_gl - 20f;
     }
 
     private void tickTermsOfService()
@@ -118,7 +118,7 @@ public partial class CLgame2FrontEnd
         CLuiManager.removeElement(this.tosBackButton);
         this.tosBackButton.free();
         this.tosBackButton = null;
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < tosMaxPolyBuffers; i++)
         {
             this.tosPolyBuffers[i] = null;
         }
@@ -127,12 +127,12 @@ public partial class CLgame2FrontEnd
 
     private void renderTermsOfService()
     {
-        Sce.PlayStation.Core.Matrix4 zero = Sce.PlayStation.Core.Matrix4.Zero;
-        zero += CLgame2instance.game2OrthoCamera.getMatrix();
-        zero *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
-        for (int i = 0; i < 20; i++)
+        Sce.PlayStation.Core.Matrix4 matrix = Sce.PlayStation.Core.Matrix4.Zero;
+        matrix += CLgame2instance.game2OrthoCamera.getMatrix();
+        matrix *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
+        for (int i = 0; i < tosMaxPolyBuffers; i++)
         {
-            this.tosPolyBuffers[i].render(zero);
+            this.tosPolyBuffers[i].render(matrix);
         }
     }
 
@@ -156,47 +156,47 @@ public partial class CLgame2FrontEnd
         this.ppBackButton.addAction(new uiButtonAction(this.ppBackButtonPressed));
         CLuiManager.addElement(this.ppBackButton);
         this.startScrollView();
-        float num2 = 0f;
+        float maxFontSize = 0f;
         for (int i = 0; i < this.ppParagraphs.Length; i++)
         {
-            if (this.ppParagraphs[i].fontSize > num2)
+            if (this.ppParagraphs[i].fontSize > maxFontSize)
             {
-                num2 = this.ppParagraphs[i].fontSize;
+                maxFontSize = this.ppParagraphs[i].fontSize;
             }
         }
-        this.ppPolyBuffers = new CLpolyBuffer_pos3fst2fcol4ub[10];
-        for (int j = 0; j < 10; j++)
+        this.ppPolyBuffers = new CLpolyBuffer_pos3fst2fcol4ub[ppMaxPolyBuffers];
+        for (int j = 0; j < ppMaxPolyBuffers; j++)
         {
-            this.ppPolyBuffers[j] = new CLpolyBuffer_pos3fst2fcol4ub(9600, 14400, CLfontManager.getFont1(num2).getTexID());
+            this.ppPolyBuffers[j] = new CLpolyBuffer_pos3fst2fcol4ub(ppMaxVerts, ppMaxIndices, CLfontManager.getFont1(maxFontSize).getTexID());
         }
-        float num3 = 0f;
-        float num4 = 0f;
-        int num5 = 0;
-        float num6 = 30f;
-        float num7 = this.ppBackButton.getRight() + 10f;
-        float num8 = num7;
-        float num9 = CLglobals.getScreenWidth_gl() - num8 * 2f;
-        float num10 = 0f;
-        float num11 = 0f;
+        float totalHeight = 0f;
+        float bufferHeight = 0f;
+        int bufferNum = 0;
+        float textY = 30f;
+        float leftX = this.ppBackButton.getRight() + 10f;
+        float textX = leftX;
+        float textWidth = CLglobals.getScreenWidth_gl() - textX * 2f;
+        float formattedWidth = 0f;
+        float formattedHeight = 0f;
         for (int k = 0; k < this.ppParagraphs.Length; k++)
         {
-            float num12 = this.ppParagraphs[k].indentX;
-            float num13 = num9 - num12;
+            float indentX = this.ppParagraphs[k].indentX;
+            float paragraphWidth = textWidth - indentX;
             float fontSize = this.ppParagraphs[k].fontSize;
             int size;
             string text;
-            CLfontManager.getFont1(fontSize).formatText(this.ppParagraphs[k].str, fontSize, out text, num13, out num10, out num11, out size);
-            num8 = num7 + num12;
-            num3 += num11 + 20f;
-            num4 += num11 + 20f;
-            CLfontManager.getFont1(fontSize).addUnformattedTextToPolyBuffer(this.ppPolyBuffers[num5], text, fontSize, num8, num6, CLgame2instance.game2saveData.getFrontEndTextColour(), num13, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
-            num6 += num11 + 20f;
-            if (num4 >= screenHeight_gl)
+            CLfontManager.getFont1(fontSize).formatText(this.ppParagraphs[k].str, fontSize, out text, paragraphWidth, out formattedWidth, out formattedHeight, out size);
+            textX = leftX + indentX;
+            totalHeight += formattedHeight + 20f;
+            bufferHeight += formattedHeight + 20f;
+            CLfontManager.getFont1(fontSize).addUnformattedTextToPolyBuffer(this.ppPolyBuffers[bufferNum], text, fontSize, textX, textY, CLgame2instance.game2saveData.getFrontEndTextColour(), paragraphWidth, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
+            textY += formattedHeight + 20f;
+            if (bufferHeight >= screenHeight_gl)
             {
-                num4 = 0f;
-                if (num5 < 9)
+                bufferHeight = 0f;
+                if (bufferNum < ppMaxPolyBuffers - 1)
                 {
-                    num5++;
+                    bufferNum++;
                 }
                 else
                 {
@@ -204,11 +204,11 @@ public partial class CLgame2FrontEnd
                 }
             }
         }
-        for (int l = 0; l < 10; l++)
+        for (int l = 0; l < ppMaxPolyBuffers; l++)
         {
             this.ppPolyBuffers[l].prepareForRender();
         }
-        this.scrollViewHeight = num3 + 60f - screenHeight_gl - 20f;
+        this.scrollViewHeight = totalHeight + 60f - screenHeight_gl - 20f;
     }
 
     private void tickPrivacyPolicy()
@@ -221,7 +221,7 @@ public partial class CLgame2FrontEnd
         CLuiManager.removeElement(this.ppBackButton);
         this.ppBackButton.free();
         this.ppBackButton = null;
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < ppMaxPolyBuffers; i++)
         {
             this.ppPolyBuffers[i] = null;
         }
@@ -230,12 +230,12 @@ public partial class CLgame2FrontEnd
 
     private void renderPrivacyPolicy()
     {
-        Sce.PlayStation.Core.Matrix4 zero = Sce.PlayStation.Core.Matrix4.Zero;
-        zero += CLgame2instance.game2OrthoCamera.getMatrix();
-        zero *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
-        for (int i = 0; i < 10; i++)
+        Sce.PlayStation.Core.Matrix4 matrix = Sce.PlayStation.Core.Matrix4.Zero;
+        matrix += CLgame2instance.game2OrthoCamera.getMatrix();
+        matrix *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
+        for (int i = 0; i < ppMaxPolyBuffers; i++)
         {
-            this.ppPolyBuffers[i].render(zero);
+            this.ppPolyBuffers[i].render(matrix);
         }
     }
 
@@ -288,21 +288,21 @@ public partial class CLgame2FrontEnd
         this.achievementsFont = CLfontManager.getFont1(34f);
         this.achievementsPolyBuffer = new CLpolyBuffer_pos3fst2fcol4ub(8000, 8000, this.achievementsFont.getTexID());
         this.startScrollView();
-        int num = 0;
+        int numShown = 0;
         for (int i = 0; i < CLgame2FrontEnd.achievementDefs.Length; i++)
         {
             CLgame2FrontEnd.achievementDef achievementDef = CLgame2FrontEnd.achievementDefs[i];
             if ((!achievementDef.platinum || CLgame2instance.game2saveData.getTotalPlatinums() > 0) && achievementDef.chapterAvailable < 3 && achievementDef.achID != e_achievementID.ACHIEVEMENT_ID_RETAILTHERAPY)
             {
-                num++;
+                numShown++;
             }
-            float num2 = screenWidth_gl * 0.15f;
-            float num3;
-            float num5;
-            int num4;
-            this.achievementsFont.formatText(CLgame2strings.getString(achievementDef.descriptionStringNum), 26f, out achievementDef.formattedDescriptionString, screenWidth_gl - num2 - 80f - 20f, out num3, out num5, out num4);
+            float iconX = screenWidth_gl * 0.15f;
+            float formattedWidth;
+            float formattedHeight;
+            int numChars;
+            this.achievementsFont.formatText(CLgame2strings.getString(achievementDef.descriptionStringNum), achievementDescriptionFontSize, out achievementDef.formattedDescriptionString, screenWidth_gl - iconX - 80f - 20f, out formattedWidth, out formattedHeight, out numChars);
         }
-        this.scrollViewHeight = (float)num * 120f + 120f - screenHeight_gl;
+        this.scrollViewHeight = (float)numShown * 120f + 120f - screenHeight_gl;
     }
 
     private void tickAchievements()
@@ -310,39 +310,38 @@ public partial class CLgame2FrontEnd
         this.tickScrollView();
         this.achievementsPolyBuffer.reset();
         this.achievementIconsPolyBuffer.reset();
-        int num = CLgame2FrontEnd.achievementDefs.Length;
-        float num2 = 180f;
+        float rowY = 180f;
         float screenWidth_gl = CLglobals.getScreenWidth_gl();
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < CLgame2FrontEnd.achievementDefs.Length; i++)
         {
             CLgame2FrontEnd.achievementDef achievementDef = CLgame2FrontEnd.achievementDefs[i];
             if ((!achievementDef.platinum || CLgame2instance.game2saveData.getTotalPlatinums() > 0) && achievementDef.chapterAvailable < 3 && achievementDef.achID != e_achievementID.ACHIEVEMENT_ID_RETAILTHERAPY)
             {
                 bool achievementEarned = CLgame2instance.game2saveData.getAchievementEarned(achievementDef.achID);
-                float num3 = screenWidth_gl * 0.15f;
-                float num4 = num3 - 40f;
-                float num5 = num2 - 45f;
-                float num6 = num4 + 80f;
-                float num7 = num5 + 80f;
-                uint num8 = 255u;
-                uint num9 = CLgame2instance.game2saveData.getFrontEndTextColour() & 4294967040u;
-                if (num2 + this.scrollViewOffsetY < 180f)
+                float iconX = screenWidth_gl * 0.15f;
+                float iconLeft = iconX - 40f;
+                float iconTop = rowY - 45f;
+                float iconRight = iconLeft + 80f;
+                float iconBottom = iconTop + 80f;
+                uint alpha = 255u;
+                uint textColour = CLgame2instance.game2saveData.getFrontEndTextColour() & 4294967040u;
+                if (rowY + this.scrollViewOffsetY < 180f)
                 {
-                    num8 = (uint)CLmathUtil.mapRange_clamp(num2 + this.scrollViewOffsetY, this.achievementsTitleLabel.getMidY(), this.achievementsTitleLabel.getBottom(), 0f, 255f);
+                    alpha = (uint)CLmathUtil.mapRange_clamp(rowY + this.scrollViewOffsetY, this.achievementsTitleLabel.getMidY(), this.achievementsTitleLabel.getBottom(), 0f, 255f);
                 }
-                this.achievementsFont.addUnformattedTextToPolyBuffer(this.achievementsPolyBuffer, CLgame2strings.getString(achievementDef.titleStringNum), 34f, num3 + 80f, num2 - 25f, num9 | num8, screenWidth_gl, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.MIDJUSTIFIED);
-                this.achievementsFont.addUnformattedTextToPolyBuffer(this.achievementsPolyBuffer, achievementDef.formattedDescriptionString, 26f, num3 + 80f, num2 - 2f, num9 | num8, screenWidth_gl - num3 - 80f - 20f, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
+                this.achievementsFont.addUnformattedTextToPolyBuffer(this.achievementsPolyBuffer, CLgame2strings.getString(achievementDef.titleStringNum), 34f, iconX + 80f, rowY - 25f, textColour | alpha, screenWidth_gl, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.MIDJUSTIFIED);
+                this.achievementsFont.addUnformattedTextToPolyBuffer(this.achievementsPolyBuffer, achievementDef.formattedDescriptionString, achievementDescriptionFontSize, iconX + 80f, rowY - 2f, textColour | alpha, screenWidth_gl - iconX - 80f - 20f, e_horizontalJustification.LEFTJUSTIFIED, e_verticalJustification.TOPJUSTIFIED);
                 if (!achievementEarned)
                 {
-                    num8 = System.Math.Min(128u, num8);
+                    alpha = System.Math.Min(128u, alpha);
                 }
-                float num10 = achievementEarned ? (achievementDef.iconTextureX / 2048f) : 0f;
-                float num11 = achievementEarned ? (achievementDef.iconTextureY / 2048f) : 0f;
-                float num12 = achievementEarned ? ((achievementDef.iconTextureX + 160f) / 2048f) : 0.078125f;
-                float num13 = achievementEarned ? ((achievementDef.iconTextureY + 160f) / 2048f) : 0.078125f;
-                this.achievementIconsPolyBuffer.addQuad(num4, num5, num6, num7, num10, num11, num12, num13, 4294967040u | num8);
-                this.achievementIconsPolyBuffer.addQuad(num3 - 64f, num2 - 64f, num3 + 64f, num2 + 64f, 0.3125f, 0.3125f, 0.4375f, 0.4375f, 4294967040u | num8);
-                num2 += 120f;
+                float s1 = achievementEarned ? (achievementDef.iconTextureX / 2048f) : 0f;
+                float t1 = achievementEarned ? (achievementDef.iconTextureY / 2048f) : 0f;
+                float s2 = achievementEarned ? ((achievementDef.iconTextureX + 160f) / 2048f) : 0.078125f;
+                float t2 = achievementEarned ? ((achievementDef.iconTextureY + 160f) / 2048f) : 0.078125f;
+                this.achievementIconsPolyBuffer.addQuad(iconLeft, iconTop, iconRight, iconBottom, s1, t1, s2, t2, 4294967040u | alpha);
+                this.achievementIconsPolyBuffer.addQuad(iconX - 64f, rowY - 64f, iconX + 64f, rowY + 64f, 0.3125f, 0.3125f, 0.4375f, 0.4375f, 4294967040u | alpha);
+                rowY += 120f;
             }
         }
         this.achievementIconsPolyBuffer.prepareForRender();
@@ -351,11 +350,11 @@ public partial class CLgame2FrontEnd
 
     private void renderAchievements()
     {
-        Sce.PlayStation.Core.Matrix4 zero = Sce.PlayStation.Core.Matrix4.Zero;
-        zero += CLgame2instance.game2OrthoCamera.getMatrix();
-        zero *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
-        this.achievementIconsPolyBuffer.render(zero);
-        this.achievementsPolyBuffer.render(zero);
+        Sce.PlayStation.Core.Matrix4 matrix = Sce.PlayStation.Core.Matrix4.Zero;
+        matrix += CLgame2instance.game2OrthoCamera.getMatrix();
+        matrix *= Sce.PlayStation.Core.Matrix4.Translation(0f, this.scrollViewOffsetY, 0f);
+        this.achievementIconsPolyBuffer.render(matrix);
+        this.achievementsPolyBuffer.render(matrix);
     }
 
     private void endAchievements()
@@ -402,11 +401,11 @@ public partial class CLgame2FrontEnd
         float deltaTotalTime = CLglobals.getDeltaTotalTime();
         if (!this.moving && this.scrollViewOffsetY != this.scrollViewTargetOffsetY)
         {
-            float num = this.scrollViewTargetOffsetY - this.scrollViewOffsetY;
-            float num2 = CLmathUtil.mapRange_clamp(Sce.PlayStation.Core.FMath.Abs(num), 0f, 100f, 15f * deltaTotalTime, 3f * deltaTotalTime);
-            if (Sce.PlayStation.Core.FMath.Abs(num) > 1f)
+            float distance = this.scrollViewTargetOffsetY - this.scrollViewOffsetY;
+            float fraction = CLmathUtil.mapRange_clamp(Sce.PlayStation.Core.FMath.Abs(distance), 0f, 100f, 15f * deltaTotalTime, 3f * deltaTotalTime);
+            if (Sce.PlayStation.Core.FMath.Abs(distance) > 1f)
             {
-                this.scrollViewOffsetY += num2 * num;
+                this.scrollViewOffsetY += fraction * distance;
                 return;
             }
             this.scrollViewOffsetY = this.scrollViewTargetOffsetY;
@@ -476,45 +475,45 @@ public partial class CLgame2FrontEnd
         switch (this.frontEndPage)
         {
         case e_frontEndPage.FRONTENDPAGE_LEVELSELECT:
-            float x2 = CLglobals.convertPixelsToGL(x);
-            float y2 = CLglobals.convertPixelsToGL(y);
+            float glX = CLglobals.convertPixelsToGL(x);
+            float glY = CLglobals.convertPixelsToGL(y);
             if (this.loadHack)
             {
                 return;
             }
             if (this.moving)
             {
-                int num = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-                float num2 = this.pageToOffsetX(num);
-                float num3 = Sce.PlayStation.Core.FMath.Abs(num2 - this.currentOffset);
-                System.Console.WriteLine(this.thisTouchDist + " " + num3);
-                if (this.thisTouchDist < 75f && num3 < 40f && num < 3)
+                int chapterNum = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
+                float pageOffsetX = this.pageToOffsetX(chapterNum);
+                float distFromPage = Sce.PlayStation.Core.FMath.Abs(pageOffsetX - this.currentOffset);
+                System.Console.WriteLine(this.thisTouchDist + " " + distFromPage);
+                if (this.thisTouchDist < 75f && distFromPage < 40f && chapterNum < 3)
                 {
-                    float num4 = CLglobals.getScreenWidth_gl() / 2f;
-                    float num5 = num4 - this.levelSelect_totalWidth / 2f;
+                    float screenMidX = CLglobals.getScreenWidth_gl() / 2f;
+                    float startX = screenMidX - this.levelSelect_totalWidth / 2f;
                     this.moving = false;
-                    for (int i = 0; i < 3; i++)
+                    for (int i = 0; i < levelSelect_numRows; i++)
                     {
-                        for (int j = 0; j < 8; j++)
+                        for (int j = 0; j < levelSelect_numLevelsPerRow; j++)
                         {
-                            float num6 = num5 + (this.levelSelect_iconWidth + 0f) * (float)j;
-                            float num7 = this.levelSelect_startY + (this.levelSelect_iconHeight + 0f) * (float)i;
-                            int num8 = i * 8 + j;
-                            if (x2 > num6 - 0f && y2 > num7 - 0f && x2 < num6 + this.levelSelect_iconWidth + 0f && y2 < num7 + this.levelSelect_iconHeight + 0f)
+                            float left = startX + (this.levelSelect_iconWidth + levelSelect_gapX) * (float)j;
+                            float top = this.levelSelect_startY + (this.levelSelect_iconHeight + levelSelect_gapY) * (float)i;
+                            int levelNum = i * levelSelect_numLevelsPerRow + j;
+                            if (glX > left - 0f && glY > top - 0f && glX < left + this.levelSelect_iconWidth + 0f && glY < top + this.levelSelect_iconHeight + 0f)
                             {
                                 System.Console.WriteLine(string.Concat(new object[]
                                 {
                                     "Select chapter ",
-                                    num + 1,
+                                    chapterNum + 1,
                                     " level (",
-                                    num8 + 1,
+                                    levelNum + 1,
                                     ")"
                                 }));
-                                if (this.isUnlocked(num, num8))
+                                if (this.isUnlocked(chapterNum, levelNum))
                                 {
                                     CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
                                     this.loadHack = true;
-                                    this.game2FrontEndDelegate.game2FrontEndLevelSelectChosenChapter(num, num8);
+                                    this.game2FrontEndDelegate.game2FrontEndLevelSelectChosenChapter(chapterNum, levelNum);
                                     this.loadHack = false;
                                     return;
                                 }
@@ -550,133 +549,133 @@ public partial class CLgame2FrontEnd
         this.handleTouchEnded(x, y);
     }
 
-    private void startMultiPageMenuWithNumPages(int num, int startPage)
+    private void startMultiPageMenuWithNumPages(int pageCount, int startPage)
     {
         this.currentOffset = (this.targetOffset = this.pageToOffsetX(startPage));
         this.offsetChange = 0f;
         this.moving = false;
-        this.numPages = num;
+        this.numPages = pageCount;
     }
 
     private void tickMultiPageMenu()
     {
         float deltaTotalTime = CLglobals.getDeltaTotalTime();
-        float num = this.currentOffset;
+        float previousOffset = this.currentOffset;
         if (!this.moving && this.currentOffset != this.targetOffset)
         {
-            float num2 = this.targetOffset - this.currentOffset;
-            float num3 = CLmathUtil.mapRange_clamp(Sce.PlayStation.Core.FMath.Abs(num2), 0f, 100f, 15f * deltaTotalTime, 3f * deltaTotalTime);
-            if (Sce.PlayStation.Core.FMath.Abs(num2) > 1f)
+            float distance = this.targetOffset - this.currentOffset;
+            float fraction = CLmathUtil.mapRange_clamp(Sce.PlayStation.Core.FMath.Abs(distance), 0f, 100f, 15f * deltaTotalTime, 3f * deltaTotalTime);
+            if (Sce.PlayStation.Core.FMath.Abs(distance) > 1f)
             {
-                this.currentOffset += num3 * 60f * CLglobals.getDeltaTotalTime() * num2;
+                this.currentOffset += fraction * 60f * CLglobals.getDeltaTotalTime() * distance;
             }
             else
             {
                 this.currentOffset = this.targetOffset;
             }
         }
-        this.offsetChange = num - this.currentOffset;
+        this.offsetChange = previousOffset - this.currentOffset;
     }
 
     private void multiPageMenuPrevButtonPressed()
     {
         CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        int num = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-        this.targetOffset = this.pageToOffsetX((num > 0) ? (num - 1) : 0);
+        int page = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
+        this.targetOffset = this.pageToOffsetX((page > 0) ? (page - 1) : 0);
     }
 
     private void multiPageMenuNextButtonPressed()
     {
         CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
-        int num = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-        this.targetOffset = this.pageToOffsetX((num < this.numPages - 1) ? (num + 1) : (this.numPages - 1));
+        int page = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
+        this.targetOffset = this.pageToOffsetX((page < this.numPages - 1) ? (page + 1) : (this.numPages - 1));
     }
 
     private void multiPageMenuHandleTouchBegan(float x, float y)
     {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
+        float glX = CLglobals.convertPixelsToGL(x);
+        float glY = CLglobals.convertPixelsToGL(y);
         this.moving = true;
         this.thisTouchDist = 0f;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
+        this.lastTouch_glX = glX;
+        this.lastTouch_glY = glY;
         this.lastDist[0] = this.lastDist[1] = this.lastDist[2] = this.lastDist[3] = 0f;
     }
 
     private void multiPageMenuHandleTouchMoved(float x, float y)
     {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
-        float num3 = this.lastTouch_glX - num;
-        float num4 = this.lastTouch_glY - num2;
-        this.thisTouchDist += Sce.PlayStation.Core.FMath.Sqrt(num3 * num3 + num4 * num4);
-        if (this.currentOffset < 0f && num3 < 0f)
+        float glX = CLglobals.convertPixelsToGL(x);
+        float glY = CLglobals.convertPixelsToGL(y);
+        float dx = this.lastTouch_glX - glX;
+        float dy = this.lastTouch_glY - glY;
+        this.thisTouchDist += Sce.PlayStation.Core.FMath.Sqrt(dx * dx + dy * dy);
+        if (this.currentOffset < 0f && dx < 0f)
         {
             if (this.currentOffset > -200f)
             {
-                num3 *= (200f + this.currentOffset) / 200f;
+                dx *= (200f + this.currentOffset) / 200f;
             }
             else
             {
-                num3 = 0f;
+                dx = 0f;
             }
         }
         if (this.moving)
         {
-            int num5 = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-            System.Console.WriteLine("Current page is {0}", num5);
-            float num6 = this.pageToOffsetX(num5);
-            float num7 = Sce.PlayStation.Core.FMath.Abs(num6 - this.currentOffset);
-            if (this.thisTouchDist > 15f || num7 > 15f)
+            int page = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
+            System.Console.WriteLine("Current page is {0}", page);
+            float pageOffsetX = this.pageToOffsetX(page);
+            float distFromPage = Sce.PlayStation.Core.FMath.Abs(pageOffsetX - this.currentOffset);
+            if (this.thisTouchDist > 15f || distFromPage > 15f)
             {
-                this.currentOffset += num3;
+                this.currentOffset += dx;
             }
         }
         this.lastDist[3] = this.lastDist[2];
         this.lastDist[2] = this.lastDist[1];
         this.lastDist[1] = this.lastDist[0];
-        this.lastDist[0] = num3;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
+        this.lastDist[0] = dx;
+        this.lastTouch_glX = glX;
+        this.lastTouch_glY = glY;
     }
 
     private void multiPageMenuHandleTouchEnded(float x, float y)
     {
-        float num = (this.lastDist[0] + this.lastDist[1] + this.lastDist[2] + this.lastDist[3]) / 4f;
-        float num2 = 1f;
-        int num3 = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
+        float averageDist = (this.lastDist[0] + this.lastDist[1] + this.lastDist[2] + this.lastDist[3]) / 4f;
+        float step = 1f;
+        int startPage = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
         if (this.moving)
         {
-            int num4 = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
-            float num5 = this.pageToOffsetX(num4);
-            float num6 = Sce.PlayStation.Core.FMath.Abs(num5 - this.currentOffset);
-            System.Console.WriteLine("{0} {1}", this.thisTouchDist, num6);
+            int page = this.offsetXtoClosestPage(this.currentOffset, this.numPages);
+            float pageOffsetX = this.pageToOffsetX(page);
+            float distFromPage = Sce.PlayStation.Core.FMath.Abs(pageOffsetX - this.currentOffset);
+            System.Console.WriteLine("{0} {1}", this.thisTouchDist, distFromPage);
             this.moving = false;
             this.targetOffset = this.currentOffset;
-            if (num >= 0f)
+            if (averageDist >= 0f)
             {
-                while (num > 0f)
+                while (averageDist > 0f)
                 {
-                    this.targetOffset += num;
-                    num -= num2;
-                    int num7 = this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1);
-                    if (num7 != num3)
+                    this.targetOffset += averageDist;
+                    averageDist -= step;
+                    int newPage = this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1);
+                    if (newPage != startPage)
                     {
-                        this.targetOffset = this.pageToOffsetX(num7);
+                        this.targetOffset = this.pageToOffsetX(newPage);
                         return;
                     }
                 }
             }
             else
             {
-                while (num < 0f)
+                while (averageDist < 0f)
                 {
-                    this.targetOffset += num;
-                    num += num2;
-                    int num8 = this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1);
-                    if (num8 != num3)
+                    this.targetOffset += averageDist;
+                    averageDist += step;
+                    int newPage = this.offsetXtoClosestPage(this.targetOffset, this.numPages - 1);
+                    if (newPage != startPage)
                     {
-                        this.targetOffset = this.pageToOffsetX(num8);
+                        this.targetOffset = this.pageToOffsetX(newPage);
                         return;
                     }
                 }
@@ -687,67 +686,67 @@ public partial class CLgame2FrontEnd
 
     private void scrollViewHandleTouchBegan(float x, float y)
     {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
+        float glX = CLglobals.convertPixelsToGL(x);
+        float glY = CLglobals.convertPixelsToGL(y);
         this.moving = true;
         this.thisTouchDist = 0f;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
+        this.lastTouch_glX = glX;
+        this.lastTouch_glY = glY;
         this.lastDist[0] = this.lastDist[1] = this.lastDist[2] = this.lastDist[3] = 0f;
     }
 
     private void scrollViewHandleTouchMoved(float x, float y)
     {
-        float num = CLglobals.convertPixelsToGL(x);
-        float num2 = CLglobals.convertPixelsToGL(y);
-        float num3 = this.lastTouch_glX - num;
-        float num4 = this.lastTouch_glY - num2;
-        this.thisTouchDist += Sce.PlayStation.Core.FMath.Sqrt(num3 * num3 + num4 * num4);
+        float glX = CLglobals.convertPixelsToGL(x);
+        float glY = CLglobals.convertPixelsToGL(y);
+        float dx = this.lastTouch_glX - glX;
+        float dy = this.lastTouch_glY - glY;
+        this.thisTouchDist += Sce.PlayStation.Core.FMath.Sqrt(dx * dx + dy * dy);
         if (this.scrollViewOffsetY < -this.scrollViewHeight)
         {
-            if (num4 > 0f)
+            if (dy > 0f)
             {
-                num4 *= (200f + (this.scrollViewHeight + this.scrollViewOffsetY)) / 200f;
+                dy *= (200f + (this.scrollViewHeight + this.scrollViewOffsetY)) / 200f;
             }
         }
-        else if (this.scrollViewOffsetY > 0f && num4 < 0f)
+        else if (this.scrollViewOffsetY > 0f && dy < 0f)
         {
-            num4 *= (200f - this.scrollViewOffsetY) / 200f;
+            dy *= (200f - this.scrollViewOffsetY) / 200f;
         }
         if (this.moving && this.thisTouchDist > 15f)
         {
-            this.scrollViewOffsetY -= num4;
+            this.scrollViewOffsetY -= dy;
         }
         this.lastDist[3] = this.lastDist[2];
         this.lastDist[2] = this.lastDist[1];
         this.lastDist[1] = this.lastDist[0];
-        this.lastDist[0] = num4;
-        this.lastTouch_glX = num;
-        this.lastTouch_glY = num2;
+        this.lastDist[0] = dy;
+        this.lastTouch_glX = glX;
+        this.lastTouch_glY = glY;
     }
 
     private void scrollViewHandleTouchEnded(float x, float y)
     {
-        float num = (this.lastDist[0] + this.lastDist[1] + this.lastDist[2] + this.lastDist[3]) / 4f;
-        float num2 = 1f;
+        float averageDist = (this.lastDist[0] + this.lastDist[1] + this.lastDist[2] + this.lastDist[3]) / 4f;
+        float step = 1f;
         if (this.moving)
         {
             this.moving = false;
             this.scrollViewTargetOffsetY = this.scrollViewOffsetY;
-            if (num >= 0f)
+            if (averageDist >= 0f)
             {
-                while (num > 0f)
+                while (averageDist > 0f)
                 {
-                    this.scrollViewTargetOffsetY -= num;
-                    num -= num2;
+                    this.scrollViewTargetOffsetY -= averageDist;
+                    averageDist -= step;
                 }
             }
             else
             {
-                while (num < 0f)
+                while (averageDist < 0f)
                 {
-                    this.scrollViewTargetOffsetY -= num;
-                    num += num2;
+                    this.scrollViewTargetOffsetY -= averageDist;
+                    averageDist += step;
                 }
             }
         }
