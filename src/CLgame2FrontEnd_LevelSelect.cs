@@ -187,11 +187,11 @@ public partial class CLgame2FrontEnd {
 		uint titleColour				= (CLgame2strings.languageIsEnglish () ? 0xffff80ff : CLgame2instance.game2saveData.getFrontEndLevelSelectLabelColour ());
 		float totalAvailableWidth		= screenWidth - 2 * (nextChapterButton.getWidth () + 0);
 		float totalAvailableHeight		= screenHeight - titleBottom - titleMargin - 94;
-		float maxIconWidth				= (totalAvailableWidth + 0) / 8 - 0;		// 8 is the num columns of icons
-		float maxIconHeight				= (totalAvailableHeight + 0) / 3 - 0;		// 3 is the num rows of icons
+		float maxIconWidth				= (totalAvailableWidth + levelSelect_gapX) / levelSelect_numLevelsPerRow - levelSelect_gapX;		// 8 is the num columns of icons
+		float maxIconHeight				= (totalAvailableHeight + levelSelect_gapY) / levelSelect_numRows - levelSelect_gapY;		// 3 is the num rows of icons
 		levelSelect_iconWidth			= levelSelect_iconHeight = FMath.Min (maxIconWidth, maxIconHeight);
-		levelSelect_totalWidth			= 8 * (levelSelect_iconWidth + 0) - 0;
-		levelSelect_totalHeight			= 3 * (levelSelect_iconHeight + 0) - 0;
+		levelSelect_totalWidth			= levelSelect_numLevelsPerRow * (levelSelect_iconWidth + levelSelect_gapX) - levelSelect_gapX;
+		levelSelect_totalHeight			= levelSelect_numRows * (levelSelect_iconHeight + levelSelect_gapY) - levelSelect_gapY;
 		levelSelect_startY				= titleBottom + titleMargin;
 
 		// create the 8x3 level icons
@@ -208,7 +208,7 @@ public partial class CLgame2FrontEnd {
 			text1PolyBuffer.reset ();
 			text2PolyBuffer.reset ();
 
-			if (i < 3) {
+			if (i < CLgame2constants.NUM_CHAPTERS_G2) {
 				int totalStars				= 0;
 				int numPlatinum				= 0;
 				float totalTime				= 0;
@@ -234,18 +234,18 @@ public partial class CLgame2FrontEnd {
 				}
 
 				// start plotting icons at top-left
-				int i2						= 0;
-				for (; i2 < 3; i2++) {							// 3 rows of icons
-					float top				= levelSelect_startY + (levelSelect_iconHeight + 0) * i2;
+				int row						= 0;
+				for (; row < levelSelect_numRows; row++) {							// 3 rows of icons
+					float top				= levelSelect_startY + (levelSelect_iconHeight + levelSelect_gapY) * row;
 
-					int i3					= 0;
-					for (; i3 < 8; i3++) {						// 8 cols of icons
-						float left			= startX + (levelSelect_iconWidth + 0) * i3;
+					int col					= 0;
+					for (; col < levelSelect_numLevelsPerRow; col++) {						// 8 cols of icons
+						float left			= startX + (levelSelect_iconWidth + levelSelect_gapX) * col;
 
-						int i4				= i2 * 8 + i3;
-						bool unlocked		= isUnlocked (i, i4);
-						int groupNum		= CLgame2instance.game2saveData.levelGetGroupNum (i, i4);
-						int levelStars		= numStars (i, i4);
+						int levelNum				= row * levelSelect_numLevelsPerRow + col;
+						bool unlocked		= isUnlocked (i, levelNum);
+						int groupNum		= CLgame2instance.game2saveData.levelGetGroupNum (i, levelNum);
+						int levelStars		= numStars (i, levelNum);
 						if (levelStars > 3 && !isPlatinum) {			// don't allow >3 stars unless platinum mode unlocked
 							levelStars		= 3;
 						}
@@ -291,7 +291,7 @@ public partial class CLgame2FrontEnd {
 						// add level number text
 						if (unlocked) {
 							float iconFontSize	= levelSelect_iconHeight / 240 * (CLgame2strings.languageIsEnglish () ? 237 : 120);
-							buffer				= (i4 + 1).ToString ();
+							buffer				= (levelNum + 1).ToString ();
 							if (CLgame2strings.languageIsEnglish ()) CLfontManager.font6.addUnformattedTextToPolyBuffer (text1PolyBuffer, buffer, iconFontSize, left + levelSelect_iconWidth / 2, top + levelSelect_iconHeight / 2 + 10, 0xffffffff, levelSelect_iconWidth, e_horizontalJustification.CENTREJUSTIFIED, e_verticalJustification.MIDJUSTIFIED);
 							else CLfontManager.getFont1 (iconFontSize).addUnformattedTextToPolyBuffer (text2PolyBuffer, buffer, iconFontSize, left + levelSelect_iconWidth / 2, top + levelSelect_iconHeight / 2, CLgame2instance.game2saveData.getFrontEndLevelSelectLabelColour (), levelSelect_iconWidth, e_horizontalJustification.CENTREJUSTIFIED, e_verticalJustification.MIDJUSTIFIED);
 						}
@@ -306,20 +306,20 @@ public partial class CLgame2FrontEnd {
 				float areaTop						= 0;
 				float areaRight						= 0;
 				float areaBottom					= 0;
-				i2									= 0;
-				for (; i2 < 3; i2++) {
-					int groupNum					= i * 3 + i2;			// each chapter has 3 groups, one per row
+				row									= 0;
+				for (; row < levelSelect_numRows; row++) {
+					int groupNum					= i * CLgame2constants.NUM_GROUPS_PER_CHAPTER_G2 + row;			// each chapter has 3 groups, one per row
 					bool groupIsUnlocked			= (groupNum == 0) || (CLgame2instance.game2saveData.getUnlockedToGroup () > groupNum);
 					if (!groupIsUnlocked) {
 						if (!addCollectStarsToUnlockText) {
 							areaLeft				= startX;
-							areaTop					= levelSelect_startY + i2 * (levelSelect_iconHeight + 0);
+							areaTop					= levelSelect_startY + row * (levelSelect_iconHeight + levelSelect_gapY);
 							starGroupForNextChapter	= groupNum * 12;
 						}
 						addCollectStarsToUnlockText	= true;
 						areaRight				= startX + levelSelect_totalWidth;
-						areaBottom				= levelSelect_startY + (i2 + 1) * (levelSelect_iconHeight + 0) - 0;
-						if (i2 == 0)	addingCollectStarsToUnlockChapter	= true;
+						areaBottom				= levelSelect_startY + (row + 1) * (levelSelect_iconHeight + levelSelect_gapY) - levelSelect_gapY;
+						if (row == 0)	addingCollectStarsToUnlockChapter	= true;
 					}
 				}
 				if (addCollectStarsToUnlockText) {

@@ -487,7 +487,7 @@ public partial class CLgame2FrontEnd
                 float pageOffsetX = this.pageToOffsetX(chapterNum);
                 float distFromPage = Sce.PlayStation.Core.FMath.Abs(pageOffsetX - this.currentOffset);
                 System.Console.WriteLine(this.thisTouchDist + " " + distFromPage);
-                if (this.thisTouchDist < 75f && distFromPage < 40f && chapterNum < 3)
+                if (this.thisTouchDist < 75f && distFromPage < 40f && chapterNum < CLgame2constants.NUM_CHAPTERS_G2)
                 {
                     float screenMidX = CLglobals.getScreenWidth_gl() / 2f;
                     float startX = screenMidX - this.levelSelect_totalWidth / 2f;
