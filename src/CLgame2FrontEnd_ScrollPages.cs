@@ -302,7 +302,7 @@ public partial class CLgame2FrontEnd
             int numChars;
             this.achievementsFont.formatText(CLgame2strings.getString(achievementDef.descriptionStringNum), achievementDescriptionFontSize, out achievementDef.formattedDescriptionString, screenWidth_gl - iconX - 80f - 20f, out formattedWidth, out formattedHeight, out numChars);
         }
-        this.scrollViewHeight = (float)numShown * 120f + 120f - screenHeight_gl;
+        this.scrollViewHeight = numShown * 120f + 120f - screenHeight_gl;
     }
 
     private void tickAchievements()
@@ -496,19 +496,12 @@ public partial class CLgame2FrontEnd
                     {
                         for (int j = 0; j < levelSelect_numLevelsPerRow; j++)
                         {
-                            float left = startX + (this.levelSelect_iconWidth + levelSelect_gapX) * (float)j;
-                            float top = this.levelSelect_startY + (this.levelSelect_iconHeight + levelSelect_gapY) * (float)i;
+                            float left = startX + (this.levelSelect_iconWidth + levelSelect_gapX) * j;
+                            float top = this.levelSelect_startY + (this.levelSelect_iconHeight + levelSelect_gapY) * i;
                             int levelNum = i * levelSelect_numLevelsPerRow + j;
                             if (glX > left - 0f && glY > top - 0f && glX < left + this.levelSelect_iconWidth + 0f && glY < top + this.levelSelect_iconHeight + 0f)
                             {
-                                System.Console.WriteLine(string.Concat(new object[]
-                                {
-                                    "Select chapter ",
-                                    chapterNum + 1,
-                                    " level (",
-                                    levelNum + 1,
-                                    ")"
-                                }));
+                                System.Console.WriteLine("Select chapter " + (chapterNum + 1) + " level (" + (levelNum + 1) + ")");
                                 if (this.isUnlocked(chapterNum, levelNum))
                                 {
                                     CLaudioManager.playSound(e_soundNum.SOUND_G2_MENU_SELECT, 0f);
