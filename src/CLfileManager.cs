@@ -74,13 +74,13 @@ public class CLfileManager
 
         // find the root dir depending on the location
         string filePathLessExtension;
-        if (((int)fileLocation == (int)e_fileLocation.FILELOCATION_BUILTIN) && (fileType == e_fileType.FILETYPE_GAME1_MAP || fileType == e_fileType.FILETYPE_GAME1_MAP_GLOBALS))
+        if ((fileLocation == e_fileLocation.FILELOCATION_BUILTIN) && (fileType == e_fileType.FILETYPE_GAME1_MAP || fileType == e_fileType.FILETYPE_GAME1_MAP_GLOBALS))
             filePathLessExtension = "Maps/" + fileName;
-        else if (((int)fileLocation == (int)e_fileLocation.FILELOCATION_BUILTIN) && fileType == e_fileType.FILETYPE_GAME2_MAP)
+        else if ((fileLocation == e_fileLocation.FILELOCATION_BUILTIN) && fileType == e_fileType.FILETYPE_GAME2_MAP)
             filePathLessExtension = "BUILD/G2Maps/" + fileName;
-        else if (((int)fileLocation == (int)e_fileLocation.FILELOCATION_BUILTIN) && fileType == e_fileType.FILETYPE_SOUND)
+        else if ((fileLocation == e_fileLocation.FILELOCATION_BUILTIN) && fileType == e_fileType.FILETYPE_SOUND)
             filePathLessExtension = "BUILD/Sounds/" + fileName;
-        else if (((int)fileLocation == (int)e_fileLocation.FILELOCATION_BUILTIN) && (fileType == e_fileType.FILETYPE_TEXTURE_PNG || fileType == e_fileType.FILETYPE_TEXTURE_JPG))
+        else if ((fileLocation == e_fileLocation.FILELOCATION_BUILTIN) && (fileType == e_fileType.FILETYPE_TEXTURE_PNG || fileType == e_fileType.FILETYPE_TEXTURE_JPG))
             filePathLessExtension = "BUILD/Textures/" + fileName;
         else
             filePathLessExtension = fileName;
