@@ -69,11 +69,7 @@ public static class CLalertManager
 	                }
 	            }
 	            if (alertDialogs[slot] != null)
-	            {
-                    CLuiManager.removeElement(alertDialogs[slot]);
-                    alertDialogs[slot].free();
-                    alertDialogs[slot] = null;
-	            }
+	                removeCurrentAlert(alertDialogs[slot]);
 	            
 	            alertDialogs[slot] = new CLuiAlertDialog();
                 alertDialogs[slot].setHandle(CLuiElement.e_handleX.HANDLE_X_MID, CLuiElement.e_handleY.HANDLE_Y_MID);
