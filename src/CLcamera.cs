@@ -68,7 +68,7 @@ public class CLcamera
 		}
 		
 		if (camType == e_camType.CAMTYPE_PERSPECTIVE)
-			matrix = Matrix4.Perspective(60.0f*(float)Math.PI/180.0f,viewAspect,5,10000);
+			matrix = Matrix4.Perspective(60.0f*FMath.PI/180.0f,viewAspect,5,10000);
 		else
 			matrix = Matrix4.Ortho( 0, viewWidth/(viewScale*viewZoom),
 									viewHeight/(viewScale*viewZoom), 0,
